@@ -1,0 +1,82 @@
+using Android.Content.Res;
+using Android.OS;
+using Android.Widget;
+using System.Linq;
+using Xamarin.Forms;
+
+namespace TalleVio.Droid.AL
+{
+    public static class FormUtility
+    {
+        /// <summary>
+        /// Accepts either '.' or ',' as the decimal mark. Only the last comma is kept, for example
+        /// "1,2,3" becomes "12,3". The cursor moves back one for the removed mark.
+        /// </summary>
+        public static void TextChageFormatDecimalNumber(ref EditText txt)
+        {
+            try
+            {
+                string sVal = txt.Text;
+                sVal = sVal.Replace(".", ",");
+                int nStartSelection = txt.SelectionStart;
+
+                if (sVal.Count(ch => ch == ',') > 1)
+                {
+                    string sDecimal = sVal.Substring(0, sVal.LastIndexOf(","));
+                    sDecimal = sDecimal.Replace(",", "");
+                    string sSoloDecimali = sVal.Substring(sVal.LastIndexOf(","));
+                    sVal = sDecimal + sSoloDecimali;
+                    nStartSelection = nStartSelection - 1;
+                }
+
+                txt.Text = sVal;
+
+                // A negative position can occur after the adjustment, and is then not applied.
+                if (nStartSelection >= 0)
+                {
+                    txt.SetSelection(nStartSelection);
+                }
+
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Same clean-up as above, then reformats with thousand separators and two decimals. Input
+        /// that cannot be converted under the current culture throws, and the text is left
+        /// unchanged.
+        /// </summary>
+        public static void TextChageFormatDecimalNumberMigliaia(ref EditText txt)
+        {
+            try
+            {
+                int nStartSelection = txt.SelectionStart;
+                string sVal = txt.Text;
+
+                sVal = sVal.Replace(".", ",");
+                if (sVal.Count(ch => ch == ',') > 1)
+                {
+                    string sDecimal = sVal.Substring(0, sVal.LastIndexOf(","));
+                    sDecimal = sDecimal.Replace(",", "");
+                    string sSoloDecimali = sVal.Substring(sVal.LastIndexOf(","));
+                    sVal = sDecimal + sSoloDecimali;
+                    nStartSelection = nStartSelection - 1;
+                }
+
+                decimal nVal = System.Convert.ToDecimal(sVal);
+                sVal = ZI.GL.FormattazioneNumeri.FormatNumberDecimaliSeparatoreMigliaia(2, nVal);
+
+                txt.Text = sVal;
+
+                if (nStartSelection >= 0)
+                {
+                    txt.SetSelection(nStartSelection);
+                }
+            }catch
+            {
+            }
+        }
+    }
+}

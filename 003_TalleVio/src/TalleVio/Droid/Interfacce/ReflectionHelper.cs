@@ -1,0 +1,35 @@
+using System.Reflection;
+using System;
+using TalleVio.Interfacce;
+
+namespace TalleVio.Droid.Interfacce
+{
+    /// <summary>
+    /// Android implementation of IReflectionHelper. It looks up members by name through
+    /// System.Reflection.
+    /// </summary>
+    public class ReflectionHelper : IReflectionHelper
+    {
+        /// <summary>
+        /// Only public methods are found. It returns null when no method matches and throws
+        /// AmbiguousMatchException when the name is overloaded.
+        /// </summary>
+        public MethodInfo GetMethodInfo(Type type, string methodName)
+        {
+            MethodInfo method = type.GetMethod(methodName);
+
+            return method;
+        }
+
+        /// <summary>
+        /// Only public properties are found. It returns null when the name is absent, and callers
+        /// must handle that.
+        /// </summary>
+        public PropertyInfo GetPropertyInfo(Type type, string propertyName)
+        {
+            PropertyInfo property = type.GetProperty(propertyName);
+
+            return property;
+        }
+    }
+}

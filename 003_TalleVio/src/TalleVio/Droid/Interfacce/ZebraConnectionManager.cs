@@ -1,0 +1,18 @@
+using TalleVio.Interfacce;
+
+namespace TalleVio.Droid.Interfacce
+{
+    /// <summary>
+    /// Creates Zebra printer links over Bluetooth from a device MAC address.
+    /// </summary>
+    public class ZebraConnectionManager : IZebraConnectionManager
+    {
+        /// <summary>
+        /// The connection is not opened here. The caller opens it, prints and closes it.
+        /// </summary>
+        public Zebra.Sdk.Comm.Connection GetBluetoothConnection(string macAddress)
+        {
+            return new Zebra.Sdk.Comm.BluetoothConnection(macAddress);
+        }
+    }
+}
