@@ -1,4 +1,5 @@
 using ClientLibraryFattureInCloud;
+using LibraryInterfaceFatturaXML;
 using System;
 using System.Collections.Generic;
 using System.Linq;
