@@ -39,7 +39,7 @@ namespace NORVOTOR.Droid
             {
                 // Unlike the other services, the message is built by GetMessageFromException
                 // instead of taking ex.Message directly.
-                throw new Exception("[ServizioZIMonitor.PutDocumentMonitor]--> " + NORVOTOR.GL.DataConversion.GetMessageFromException(ex));
+                throw new Exception("[ServizioZIMonitor.PutDocumentMonitor]--> " + ZI.GL.DataConversion.GetMessageFromException(ex));
             }
         }
     }

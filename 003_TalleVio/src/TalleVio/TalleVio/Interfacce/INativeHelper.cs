@@ -1,0 +1,7 @@
+namespace TalleVio.Interfacce
+{
+    public interface INativeHelper
+    {
+        void CloseApp();
+    }
+}

@@ -1,0 +1,7 @@
+namespace TalleVio.Interfacce
+{
+    public interface IZebraConnectionManager
+    {
+        Zebra.Sdk.Comm.Connection GetBluetoothConnection(string macAddress);
+    }
+}

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace TalleVio.RenderControls
+{
+    public class ButtonForm : Button
+    {
+    }
+}
