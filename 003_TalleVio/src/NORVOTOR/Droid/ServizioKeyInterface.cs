@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Json;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 
 using TalleVio.Droid.ServizioKey;
@@ -9,7 +9,6 @@ using TalleVio.Droid.ZIWeb;
 using TalleVio.Droid.CyvoTec;
 using ZI.DL.ModelsSystem;
 using ZI.GL;
-using TalleVio.Droid.ZIStampa;
 using ZI.DL;
 using Models = ZI.DL.Models;
 
@@ -560,6 +559,32 @@ namespace NORVOTOR.Droid
                 return null;
             }
             return await Task.FromResult<List<Models.CONFIGURAZIONISUDOCUMENTIJSON>>(configurazioniSuDocumentiJson.ToList());
+        }
+
+        /// <summary>
+        /// Places text search endpoint; the environment variable TALLEVIO_PLACES_URL overrides it. The
+        /// API key is no part of the code: it comes from TALLEVIO_PLACES_KEY when that is set.
+        /// </summary>
+        public static string UrlGooglePlaces = "https://maps.googleapis.com/maps/api/place/textsearch/json";
+
+        /// <summary>
+        /// Returns "lat,lng" of the first place found for the address, the numbers as the service
+        /// writes them (with a '.' decimal point). Any status but OK throws.
+        /// </summary>
+        public static async Task<string> GetLocationGeometry(string address)
+        {
+            string url = (Environment.GetEnvironmentVariable("TALLEVIO_PLACES_URL") ?? UrlGooglePlaces) + "?query=" + Uri.EscapeDataString(address);
+            string key = Environment.GetEnvironmentVariable("TALLEVIO_PLACES_KEY");
+            if (!string.IsNullOrEmpty(key))
+                url += "&key=" + Uri.EscapeDataString(key);
+            using (HttpClient client = new HttpClient())
+            {
+                GooglePlacesResponse risposta = Newtonsoft.Json.JsonConvert.DeserializeObject<GooglePlacesResponse>(await client.GetStringAsync(url));
+                if (risposta.status != "OK")
+                    throw new Exception("[GetLocationGeometry]:" + risposta.status);
+                location posizione = risposta.results[0].geometry.location;
+                return posizione.lat + "," + posizione.lng;
+            }
         }
 
         public static async Task<string> GetPasswordAutomatica(string UrlServizio, string ZiCrossPassword, string codice_ditta, string codice_agente, string codice_funzione)

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using System.Json;
 using System.Net.Http;
 
 namespace NORVOTOR.Droid

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using System.Json;
 using System.Net.Http;
 
 namespace NORVOTOR.Droid

@@ -241,6 +241,7 @@ namespace TalleVio.Droid
 
             Syncfusion.XForms.Android.PopupLayout.SfPopupLayoutRenderer.Init();
             FFImageLoading.Forms.Platform.CachedImageRenderer.Init(false);
+            System.Net.ServicePointManager.ServerCertificateValidationCallback = AcceptFilterCertifications;
             // Instance is set before the app loads, so shared code can reach this activity while
             // it is being built.
             Instance = this;

@@ -1,6 +1,8 @@
 using System;
 using System.Security.Cryptography;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.CriptoSystem))]
+
 namespace TalleVio.Droid.Interfacce
 {
     public class CriptoSystem : TalleVio.Interfacce.ICriptoSystem

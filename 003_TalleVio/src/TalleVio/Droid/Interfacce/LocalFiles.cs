@@ -11,6 +11,8 @@ using Uri = Android.Net.Uri;
 using Android.Webkit;
 using System.ComponentModel;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.LocalFiles))]
+
 namespace TalleVio.Droid.Interfacce
 {
     public class LocalFiles : ILocalFiles

@@ -2,6 +2,8 @@ using TalleVio.Interfacce;
 using Android.OS;
 using Android.Webkit;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.NativeHelper))]
+
 namespace TalleVio.Droid.Interfacce
 {
     public class NativeHelper : INativeHelper

@@ -15,6 +15,8 @@ using TalleVio.Interfacce;
 using Device = Xamarin.Forms.Device;
 using TargetIdiom = Xamarin.Forms.TargetIdiom;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.PlatformDialogService))]
+
 namespace TalleVio.Droid.Interfacce
 {
     public class PlatformDialogService : IDialogService

@@ -2,6 +2,8 @@ using System.Reflection;
 using System;
 using TalleVio.Interfacce;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.ReflectionHelper))]
+
 namespace TalleVio.Droid.Interfacce
 {
     /// <summary>

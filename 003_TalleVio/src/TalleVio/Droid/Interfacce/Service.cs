@@ -5,6 +5,8 @@ using ZI.DL.Models;
 using ZI.DL.ModelsSystem;
 using TalleVio.Interfacce;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.Service))]
+
 namespace TalleVio.Droid.Interfacce
 {
 

@@ -2,6 +2,8 @@ using System;
 using System.Threading.Tasks;
 using TalleVio.Interfacce;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.ServiceConfAnagrafe))]
+
 namespace TalleVio.Droid.Interfacce
 {
     /// <summary>

@@ -4,6 +4,8 @@ using System.Threading.Tasks;
 using ZI.DL.Models;
 using TalleVio.Interfacce;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.ServiceGestionale))]
+
 namespace TalleVio.Droid.Interfacce
 {
     /// <summary>

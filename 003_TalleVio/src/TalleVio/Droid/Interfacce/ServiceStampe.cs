@@ -3,6 +3,8 @@ using System.Threading.Tasks;
 using ZI.DL.Models;
 using TalleVio.Interfacce;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.ServiceStampe))]
+
 namespace TalleVio.Droid.Interfacce
 {
     /// <summary>

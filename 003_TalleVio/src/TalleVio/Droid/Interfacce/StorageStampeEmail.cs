@@ -12,6 +12,8 @@ using System.IO;
 using System.Linq;
 using TalleVio.Interfacce;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.StorageStampeEmail))]
+
 namespace TalleVio.Droid.Interfacce
 {
     /// <summary>

@@ -16,6 +16,8 @@ using Android.Views.InputMethods;
 using Android.Provider;
 using Android.Accounts;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.SystemDevice))]
+
 namespace TalleVio.Droid.Interfacce
 {
     public class SystemDevice : ISystemDevice

@@ -1,5 +1,7 @@
 using TalleVio.Interfacce;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TalleVio.Droid.Interfacce.ZebraConnectionManager))]
+
 namespace TalleVio.Droid.Interfacce
 {
     /// <summary>

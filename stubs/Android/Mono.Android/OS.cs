@@ -1,0 +1,143 @@
+// Stands in for part of the Android runtime: OS, build info, storage, telephony, accounts, Bluetooth and the framework's resource ids.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Android.Host;
+using Perm = Android.Manifest.Permission;
+
+namespace Android.OS
+{
+    public interface IParcelable { }
+    public interface IBinder { }
+    public class Binder : Java.Lang.Object, IBinder { }
+    public class Bundle : Java.Lang.Object
+    {
+        readonly Dictionary<string, object> map = new Dictionary<string, object>();
+        public void PutString(string key, string value) => map[key] = value;
+        public string GetString(string key) => map.TryGetValue(key, out var v) ? v as string : null;
+    }
+
+    public enum BuildVersionCodes { Lollipop = 21, M = 23, N = 24, O = 26, P = 28, Q = 29, R = 30, S = 31, Tiramisu = 33 }
+
+    public static class Build
+    {
+        public const string Unknown = "unknown";
+        public static class VERSION { public static BuildVersionCodes SdkInt => (BuildVersionCodes)AndroidHost.SdkInt; }
+        // Since API 29 the serial needs a privileged permission that apps don't get; before it READ_PHONE_STATE.
+        public static string GetSerial()
+        {
+            AndroidHost.Demand(AndroidHost.SdkInt >= 29 ? AndroidHost.ReadPrivilegedPhoneState : Perm.ReadPhoneState, "getSerial");
+            return AndroidHost.Serial ?? Unknown;
+        }
+    }
+
+    public static class Environment
+    {
+        public const string DirectoryDownloads = "Download", DirectoryDocuments = "Documents";
+        public static bool IsExternalStorageEmulated => true;
+        public static Java.IO.File ExternalStorageDirectory { get { Directory.CreateDirectory(AndroidHost.ExternalRoot); return new Java.IO.File(AndroidHost.ExternalRoot); } }
+    }
+
+    public static class Process
+    {
+        public static int MyPid() => AndroidHost.Pid;
+        public static void KillProcess(int pid) { if (pid == AndroidHost.Pid) AndroidHost.Kill(); }
+    }
+}
+
+namespace Android.Telephony
+{
+    public class TelephonyManager : Java.Lang.Object
+    {
+        string Read(string value, string what) { AndroidHost.Demand(AndroidHost.SdkInt >= 29 ? AndroidHost.ReadPrivilegedPhoneState : Perm.ReadPhoneState, what); return value; }
+        public string Imei => Read(AndroidHost.Imei, "getImei");
+        public string Meid => Read(AndroidHost.Meid, "getMeid");
+    }
+}
+
+namespace Android.Accounts
+{
+    public class Account : Java.Lang.Object
+    {
+        public Account(string name, string type) { Name = name; Type = type; }
+        public string Name { get; }
+        public string Type { get; }
+    }
+
+    public class AccountManager : Java.Lang.Object
+    {
+        public static AccountManager Get(Content.Context context) => new AccountManager();
+        // Without GET_ACCOUNTS an app sees no accounts of other apps' authenticators.
+        public Account[] GetAccountsByType(string type)
+            => AndroidHost.Check(Perm.GetAccounts) != Content.PM.Permission.Granted ? new Account[0] : AndroidHost.Accounts.Where(a => a.Type == type).ToArray();
+    }
+}
+
+namespace Android.Bluetooth
+{
+    public class BluetoothAdapter : Java.Lang.Object
+    {
+        public static BluetoothAdapter DefaultAdapter { get; } = new BluetoothAdapter();
+        public BluetoothDevice GetRemoteDevice(string address)
+        {
+            if (address == null || !System.Text.RegularExpressions.Regex.IsMatch(address, "^([0-9A-F]{2}:){5}[0-9A-F]{2}$"))
+                throw new Java.Lang.IllegalArgumentException(address + " is not a valid Bluetooth address");
+            return new BluetoothDevice(address);
+        }
+        public bool CancelDiscovery() => true;
+    }
+
+    public class BluetoothDevice : Java.Lang.Object
+    {
+        internal BluetoothDevice(string address) { Address = address; }
+        public string Address { get; }
+        public BluetoothSocket CreateInsecureRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket(this);
+        public BluetoothSocket CreateRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket(this);
+        // Hidden API, reached by the app through JNI by its Java name "createRfcommSocket".
+        internal BluetoothSocket CreateRfcommSocket(int channel) => new BluetoothSocket(this);
+    }
+
+    public class BluetoothSocket : Java.Lang.Object, IDisposable
+    {
+        internal BluetoothSocket(BluetoothDevice device) { RemoteDevice = device; }
+        public BluetoothDevice RemoteDevice { get; }
+        public bool IsConnected { get; private set; }
+        public void Connect()
+        {
+            if (AndroidHost.SdkInt >= 31) AndroidHost.Demand(Perm.BluetoothConnect, "connect");
+            if (!AndroidHost.PairedDevices.Contains(RemoteDevice.Address)) throw new Java.IO.IOException("read failed, socket might closed or timeout, read ret: -1");
+            IsConnected = true;
+            AndroidHost.BluetoothConnections.Add(RemoteDevice.Address);
+        }
+        public void Close() { IsConnected = false; }
+    }
+}
+
+namespace Android.Util
+{
+    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3 }
+    public class AndroidRuntimeException : Java.Lang.RuntimeException { public AndroidRuntimeException(string message) : base(message) { } }
+}
+
+namespace Android
+{
+    public static class Manifest
+    {
+        public static class Permission
+        {
+            public const string BluetoothScan = "android.permission.BLUETOOTH_SCAN", BluetoothConnect = "android.permission.BLUETOOTH_CONNECT",
+                AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION", ReadPhoneState = "android.permission.READ_PHONE_STATE",
+                Camera = "android.permission.CAMERA", ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE",
+                WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE", GetAccounts = "android.permission.GET_ACCOUNTS";
+        }
+    }
+
+    // Ids of the framework's own resources (android.R).
+    public sealed class Resource
+    {
+        public sealed class Id { public const int Message = 16908299, Button1 = 16908313, Button2 = 16908314, Button3 = 16908315, Content = 16908290; }
+        public sealed class Layout { public const int SimpleListItem1 = 17367043, SimpleListItemSingleChoice = 17367055; }
+        public sealed class Color { public const int White = 17170443, Black = 17170444, Transparent = 17170445; }
+    }
+}
