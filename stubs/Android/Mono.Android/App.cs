@@ -30,23 +30,14 @@ namespace Android.App
 
     public class Activity : ContextWrapper
     {
-        public Activity() : base(Application.Context) { }
         public Application Application => AndroidHost.App;
         public bool IsFinishing { get; private set; }
         public ScreenOrientation RequestedOrientation { get; set; } = ScreenOrientation.Unspecified;
         public View CurrentFocus { get; internal set; }
-        public View ContentView { get; private set; }
-        public Intent Intent { get; internal set; }
-        public virtual void SetContentView(View view) { ContentView = view; }
-        public virtual void SetContentView(int layoutResID) { ContentView = LayoutInflater.From(this).Inflate(layoutResID, null); }
-        public View FindViewById(int id) => ContentView?.FindViewById(id);
-        public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
         protected virtual void OnResume() { }
         protected virtual void OnRestart() { }
-        protected virtual void OnPause() { }
-        protected virtual void OnDestroy() { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
         public virtual void OnConfigurationChanged(Content.Res.Configuration newConfig) { }
@@ -60,14 +51,8 @@ namespace Android.App
         public Permission CheckSelfPermission(string permission) => AndroidHost.Check(permission);
         public void RequestPermissions(string[] permissions, int requestCode) => AndroidHost.Request(this, permissions, requestCode);
         public void StartActivityForResult(Intent intent, int requestCode) => AndroidHost.StartForResult(this, intent, requestCode);
-        public override void StartActivity(Intent intent)
-        {
-            if (intent.Component != null) { AndroidHost.Post(() => AndroidHost.Launch(intent.Component)); return; }
-            base.StartActivity(intent);
-        }
         internal void PerformCreate(Bundle b) { OnCreate(b); if (!IsFinishing) { OnStart(); OnResume(); } }
         internal void PerformResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
-        internal void PerformDestroy() => OnDestroy();
     }
 
     public class Dialog : Java.Lang.Object, IDialogInterface
@@ -80,8 +65,6 @@ namespace Android.App
         public bool Cancelable { get; private set; } = true;
         public bool CanceledOnTouchOutside { get; private set; } = true;
         public event EventHandler CancelEvent;
-        public event EventHandler DismissEvent;
-        public event EventHandler ShowEvent;
         internal View Content;
         public void SetCancelable(bool flag) { Cancelable = flag; }
         public void SetCanceledOnTouchOutside(bool cancel) { if (cancel) Cancelable = true; CanceledOnTouchOutside = cancel; }
@@ -93,16 +76,9 @@ namespace Android.App
             IsShowing = true;
             if (Content != null) Content.AttachedToken = Token;
             if (!AndroidHost.Dialogs.Contains(this)) AndroidHost.Dialogs.Add(this);
-            ShowEvent?.Invoke(this, EventArgs.Empty);
         }
         public void Hide() { IsShowing = false; }
-        public void Dismiss()
-        {
-            bool was = IsShowing || (Content != null && Content.AttachedToken != null);
-            IsShowing = false;
-            if (Content != null) Content.AttachedToken = null;
-            if (was) AndroidHost.Post(() => DismissEvent?.Invoke(this, EventArgs.Empty));
-        }
+        public void Dismiss() { IsShowing = false; if (Content != null) Content.AttachedToken = null; }
         // Like Android, the cancel listener is posted on the main queue: it runs after the caller's handler returns.
         public void Cancel()
         {
@@ -166,7 +142,7 @@ namespace Android.Host
     public class AlertParams
     {
         internal Context Context; internal int Theme, Icon; internal bool Cancelable = true;
-        internal string Title, Message; internal View View; internal string[] Items; internal int Checked = -1; internal bool SingleChoice;
+        internal string Title, Message; internal View View; internal string[] Items; internal int Checked = -1;
         internal EventHandler<DialogClickEventArgs> ItemHandler;
         internal readonly List<(int which, string text, EventHandler<DialogClickEventArgs> h)> ButtonDefs = new List<(int, string, EventHandler<DialogClickEventArgs>)>();
         internal readonly Dictionary<int, Button> Buttons = new Dictionary<int, Button>();
@@ -179,14 +155,14 @@ namespace Android.Host
             if (Items != null)
             {
                 List = new ListView(Context) { Adapter = new ArrayAdapter<string>(Context, Android.Resource.Layout.SimpleListItemSingleChoice, Items) };
-                if (SingleChoice) { List.ChoiceMode = ChoiceMode.Single; List.SetItemChecked(Checked, true); }
-                List.ItemClick += (s, e) => { ItemHandler?.Invoke(d, new DialogClickEventArgs(e.Position)); if (!SingleChoice) d.Dismiss(); };
+                List.ChoiceMode = ChoiceMode.Single; List.SetItemChecked(Checked, true);
+                List.ItemClick += (s, e) => ItemHandler?.Invoke(d, new DialogClickEventArgs(e.Position));
                 root.AddView(List);
             }
             if (View != null) root.AddView(View);
             foreach (var (which, text, h) in ButtonDefs)
             {
-                var b = new Button(Context) { Id = 16908313 - 1 - which, Text = text };
+                var b = new Button(Context) { Id = Android.Resource.Id.Button1 - 1 - which, Text = text };
                 b.Click += (s, e) => { h?.Invoke(d, new DialogClickEventArgs(which)); d.Dismiss(); };
                 Buttons[which] = b;
                 root.AddView(b);
@@ -212,10 +188,8 @@ namespace Android.Host
             public TB SetCancelable(bool cancelable) { p.Cancelable = cancelable; return Me; }
             public TB SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Btn(-1, text, handler);
             public TB SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Btn(-2, text, handler);
-            public TB SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Btn(-3, text, handler);
             TB Btn(int which, string text, EventHandler<DialogClickEventArgs> h) { p.ButtonDefs.RemoveAll(b => b.which == which); p.ButtonDefs.Add((which, text, h)); return Me; }
-            public TB SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.ItemHandler = handler; p.SingleChoice = false; return Me; }
-            public TB SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.Checked = checkedItem; p.ItemHandler = handler; p.SingleChoice = true; return Me; }
+            public TB SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.Checked = checkedItem; p.ItemHandler = handler; return Me; }
             public TD Create() => Make(p);
             public TD Show() { var d = Create(); d.Show(); return d; }
         }

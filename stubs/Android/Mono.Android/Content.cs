@@ -37,20 +37,13 @@ namespace Android.Content
             Directory.CreateDirectory(d);
             return new Java.IO.File(d.TrimEnd('/'));
         }
-        public Java.IO.File DataDir => new Java.IO.File(Path.Combine(AndroidHost.StorageRoot, "data", "data", PackageName));
-        public Java.IO.File FilesDir { get { var d = Path.Combine(DataDir.Path, "files"); Directory.CreateDirectory(d); return new Java.IO.File(d); } }
         public virtual void StartActivity(Intent intent) => AndroidHost.Start(intent);
         public void StartActivity(Type type) => AndroidHost.Post(() => AndroidHost.Launch(type));
         public Drawable GetDrawable(int id) => new Drawable(AppResources.File("drawable", AppResources.Name("Drawable", id)));
         public ColorStateList GetColorStateList(int id) => AppResources.Color(id);
     }
 
-    public class ContextWrapper : Context
-    {
-        public ContextWrapper() { }
-        public ContextWrapper(Context @base) { BaseContext = @base; }
-        public Context BaseContext { get; }
-    }
+    public class ContextWrapper : Context { }
 
     public interface IDialogInterface { void Cancel(); void Dismiss(); }
     public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
@@ -69,14 +62,12 @@ namespace Android.Content
         readonly Dictionary<string, object> extras = new Dictionary<string, object>();
         public Intent() { }
         public Intent(string action) { Action = action; }
-        public Intent(Context packageContext, Type type) { Package = packageContext.PackageName; Component = type; }
         public string Action { get; set; }
         public Net.Uri Data { get; private set; }
         public string Type { get; private set; }
         public ActivityFlags Flags { get; private set; }
         public string Package { get; private set; }
         public string ClassName { get; private set; }
-        internal Type Component;
         public ICollection<string> Categories { get; } = new List<string>();
         public Intent SetData(Net.Uri data) { Data = data; Type = null; return this; }
         public Intent SetType(string type) { Type = type; Data = null; return this; }
@@ -94,7 +85,6 @@ namespace Android.Content
         public string GetStringExtra(string name) => extras.TryGetValue(name, out var v) ? v as string : null;
         public string[] GetStringArrayExtra(string name) => extras.TryGetValue(name, out var v) ? v as string[] : null;
         public Java.Lang.Object GetParcelableExtra(string name) => extras.TryGetValue(name, out var v) ? v as Java.Lang.Object : null;
-        public bool HasExtra(string name) => extras.ContainsKey(name);
         public static Intent CreateChooser(Intent target, string title)
         {
             var i = new Intent(ActionChooser).PutExtra(ExtraTitle, title);
@@ -122,7 +112,6 @@ namespace Android.Content.PM
     public enum Permission { Denied = -1, Granted = 0 }
     [Flags] public enum ConfigChanges { Orientation = 0x80, KeyboardHidden = 0x20, ScreenSize = 0x400 }
     public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, ReverseLandscape = 8, ReversePortrait = 9 }
-    [Flags] public enum PackageInfoFlags { }
 
     public class ApplicationInfo : Java.Lang.Object
     {
@@ -141,7 +130,6 @@ namespace Android.Content.PM
     {
         public class NameNotFoundException : Java.Lang.Exception { public NameNotFoundException(string message) : base(message) { } }
         public PackageInfo GetPackageInfo(string packageName, int flags) => GetInstalledPackages(0).FirstOrDefault(p => p.PackageName == packageName) ?? throw new NameNotFoundException(packageName);
-        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags) => GetPackageInfo(packageName, (int)flags);
         public ApplicationInfo GetApplicationInfo(string packageName, int flags) => GetPackageInfo(packageName, flags).ApplicationInfo;
         public IList<PackageInfo> GetInstalledPackages(int flags)
         {
@@ -150,7 +138,6 @@ namespace Android.Content.PM
             return all.Select(p => new PackageInfo { PackageName = p.Name, VersionName = p.VersionName,
                 ApplicationInfo = new ApplicationInfo { PackageName = p.Name, DataDir = Path.Combine(AndroidHost.StorageRoot, "data", "data", p.Name) } }).ToList();
         }
-        public Intent GetLaunchIntentForPackage(string packageName) => AndroidHost.InstalledPackages.Any(p => p.Name == packageName) ? new Intent("android.intent.action.MAIN").SetPackage(packageName) : null;
     }
 }
 

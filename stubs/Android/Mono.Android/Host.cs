@@ -27,6 +27,7 @@ namespace Android.Host
         static readonly AutoResetEvent posted = new AutoResetEvent(false);
         static readonly Dictionary<string, string> content = new Dictionary<string, string>();
         static int mainThread, docs;
+        static string tempRoot;
 
         // Device configuration.
         public static string StorageRoot { get; set; }
@@ -64,7 +65,9 @@ namespace Android.Host
         public static void Reset(string storageRoot = null)
         {
             lock (queue) queue.Clear();
-            StorageRoot = storageRoot ?? Path.Combine(Path.GetTempPath(), "android-host-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            if (tempRoot != null) try { Directory.Delete(tempRoot, true); } catch (IOException) { }
+            StorageRoot = storageRoot ?? (tempRoot = Path.Combine(Path.GetTempPath(), "android-host-" + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            if (storageRoot != null) tempRoot = null;
             Directory.CreateDirectory(StorageRoot);
             SdkInt = 33; AndroidId = "9774d56d682e549c"; Imei = Meid = Serial = null;
             ScreenSize = ScreenLayout.SizeNormal; Orientation = Content.Res.Orientation.Portrait; Rotation = SurfaceOrientation.Rotation0;
@@ -111,12 +114,11 @@ namespace Android.Host
         public static Activity Launch(Type type)
         {
             var a = (Activity)Activator.CreateInstance(type);
-            a.Intent = new Intent(App, type);
             Activities.Add(a); Started.Add(a);
             CallActivityOnCreate(a, null);
             return a;
         }
-        internal static void Finished(Activity a) { Activities.Remove(a); a.PerformDestroy(); }
+        internal static void Finished(Activity a) => Activities.Remove(a);
         internal static void Kill()
         {
             ProcessKilled = true;
@@ -126,7 +128,6 @@ namespace Android.Host
 
         internal static void Start(Intent intent)
         {
-            if (intent.Component != null) { Post(() => Launch(intent.Component)); return; }
             if (intent.Package != null && intent.Package != AppResources.Manifest.Package)
             {
                 var p = InstalledPackages.FirstOrDefault(x => x.Name == intent.Package);
@@ -242,12 +243,12 @@ namespace Android.Host
             {
                 if (ids != null) return ids;
                 var t = AndroidHost.ResourceType ?? AndroidHost.Started.Select(a => a.GetType().Assembly).Concat(AppDomain.CurrentDomain.GetAssemblies())
-                    .Where(a => !a.IsDynamic && !Regex(a.GetName().Name)).SelectMany(Types).FirstOrDefault(x => x.Name == "Resource" && x.GetNestedType("Layout") != null);
+                    .Where(a => !a.IsDynamic && !Framework(a.GetName().Name)).SelectMany(Types).FirstOrDefault(x => x.Name == "Resource" && x.GetNestedType("Layout") != null);
                 if (t == null) throw new Resources.NotFoundException("the app's Resource class was not found");
                 return ids = t.GetNestedTypes().ToDictionary(n => n.Name, n => n.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)).ToDictionary(f => f.Name, f => (int)f.GetValue(null)));
             }
         }
-        static bool Regex(string n) => n == "Mono.Android" || n.StartsWith("System") || n.StartsWith("Microsoft") || n.StartsWith("Xamarin.Forms.Core") || n.StartsWith("xunit") || n == "netstandard";
+        static bool Framework(string n) => n == "Mono.Android" || n.StartsWith("System") || n.StartsWith("Microsoft") || n.StartsWith("Xamarin.Forms.Core") || n.StartsWith("xunit") || n == "netstandard";
         static IEnumerable<Type> Types(Assembly a) { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } }
 
         internal static string Name(string kind, int id)

@@ -28,7 +28,6 @@ namespace Java.Lang
         static readonly Dictionary<Type, Class> classes = new Dictionary<Type, Class>();
         internal Type Type;
         internal static Class Of(Type t) { lock (classes) { if (!classes.TryGetValue(t, out var c)) classes[t] = c = new Class { Type = t }; return c; } }
-        public string Name => Type.FullName;
     }
 
     public class Throwable : System.Exception { public Throwable() { } public Throwable(string message) : base(message) { } }
@@ -111,9 +110,6 @@ namespace Android.Runtime
     {
         internal object Value;
         public JValue(int value) { Value = value; }
-        public JValue(long value) { Value = value; }
-        public JValue(bool value) { Value = value; }
-        public JValue(IntPtr handle) { Value = Java.Lang.Object.Find(handle); }
     }
 
     // Method ids name a method of the object's class; a call dispatches by that Java name to the stand-in's member.

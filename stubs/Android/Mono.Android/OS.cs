@@ -11,12 +11,7 @@ namespace Android.OS
     public interface IParcelable { }
     public interface IBinder { }
     public class Binder : Java.Lang.Object, IBinder { }
-    public class Bundle : Java.Lang.Object
-    {
-        readonly Dictionary<string, object> map = new Dictionary<string, object>();
-        public void PutString(string key, string value) => map[key] = value;
-        public string GetString(string key) => map.TryGetValue(key, out var v) ? v as string : null;
-    }
+    public class Bundle : Java.Lang.Object { }
 
     public enum BuildVersionCodes { Lollipop = 21, M = 23, N = 24, O = 26, P = 28, Q = 29, R = 30, S = 31, Tiramisu = 33 }
 
@@ -34,7 +29,7 @@ namespace Android.OS
 
     public static class Environment
     {
-        public const string DirectoryDownloads = "Download", DirectoryDocuments = "Documents";
+        public const string DirectoryDownloads = "Download";
         public static bool IsExternalStorageEmulated => true;
         public static Java.IO.File ExternalStorageDirectory { get { Directory.CreateDirectory(AndroidHost.ExternalRoot); return new Java.IO.File(AndroidHost.ExternalRoot); } }
     }
@@ -136,8 +131,8 @@ namespace Android
     // Ids of the framework's own resources (android.R).
     public sealed class Resource
     {
-        public sealed class Id { public const int Message = 16908299, Button1 = 16908313, Button2 = 16908314, Button3 = 16908315, Content = 16908290; }
-        public sealed class Layout { public const int SimpleListItem1 = 17367043, SimpleListItemSingleChoice = 17367055; }
+        public sealed class Id { public const int Message = 16908299, Button1 = 16908313, Button2 = 16908314, Button3 = 16908315; }
+        public sealed class Layout { public const int SimpleListItemSingleChoice = 17367055; }
         public sealed class Color { public const int White = 17170443, Black = 17170444, Transparent = 17170445; }
     }
 }

@@ -51,7 +51,6 @@ namespace Android.Views
         public View(Context context) { Context = context; }
         public Context Context { get; }
         public int Id { get; set; } = -1;
-        public Java.Lang.Object Tag { get; set; }
         public ViewGroup Parent { get; internal set; }
         public ViewStates Visibility { get; set; }
         public bool Enabled { get; set; } = true;
@@ -61,15 +60,12 @@ namespace Android.Views
         public int Top { get; private set; }
         public int Right { get; private set; }
         public int Bottom { get; private set; }
-        public int Width => Right - Left;
-        public int Height => Bottom - Top;
         public Drawable Background { get; private set; }
         public IBinder WindowToken { get { var v = this; while (v.Parent != null) v = v.Parent; return v.AttachedToken; } }
         public event EventHandler Click;
         public event EventHandler<KeyEventArgs> KeyPress;
         public void Layout(int l, int t, int r, int b) { Left = l; Top = t; Right = r; Bottom = b; }
         public void SetBackground(Drawable background) { Background = background; }
-        public void SetBackgroundColor(Color color) { Background = new ColorDrawable(color); }
         public void SetOnTouchListener(IOnTouchListener l) { touch = l; }
         public void SetOnClickListener(IOnClickListener l) { clickListener = l; }
         public virtual bool PerformClick()
@@ -77,8 +73,7 @@ namespace Android.Views
             if (Click == null && clickListener == null) return false;
             Click?.Invoke(this, EventArgs.Empty); clickListener?.OnClick(this); return true;
         }
-        public virtual bool DispatchTouchEvent(MotionEvent e) => touch != null && touch.OnTouch(this, e) || OnTouchEvent(e);
-        public virtual bool OnTouchEvent(MotionEvent e) => false;
+        public virtual bool DispatchTouchEvent(MotionEvent e) => touch != null && touch.OnTouch(this, e);
         public virtual bool DispatchKeyEvent(KeyEvent e)
         {
             if (KeyPress == null) return false;
@@ -101,7 +96,6 @@ namespace Android.Views
         }
         protected virtual void OnFocusChanged(bool gainFocus, FocusSearchDirection direction, Rect previouslyFocusedRect) { }
         protected virtual void OnDraw(Canvas canvas) { }
-        public void Draw(Canvas canvas) => OnDraw(canvas);
         public View FindViewById(int id) => Find(id);
         public T FindViewById<T>(int id) where T : View => (T)Find(id);
         internal virtual View Find(int id) => Id == id ? this : null;
@@ -119,7 +113,6 @@ namespace Android.Views
             child.Parent = this; children.Add(child);
         }
         public virtual void RemoveView(View child) { if (children.Remove(child)) child.Parent = null; }
-        public void RemoveAllViews() { foreach (var c in children) c.Parent = null; children.Clear(); }
         internal override View Find(int id)
         {
             if (Id == id) return this;
@@ -154,11 +147,6 @@ namespace Android.Views
                 case "CheckBox": v = new CheckBox(context); break;
                 case "ListView": v = new ListView(context); break;
                 case "SearchView": v = new SearchView(context); break;
-                case "ProgressBar": v = new ProgressBar(context); break;
-                case "ImageView": v = new ImageView(context); break;
-                case "WebView": v = new Webkit.WebView(context); break;
-                case "View": case "Space": v = new View(context); break;
-                case "RelativeLayout": case "FrameLayout": case "ScrollView": case "HorizontalScrollView": case "TableLayout": case "TableRow": v = new ViewGroup(context); break;
                 default:
                     if (!e.Name.LocalName.Contains(".")) throw new InflateException("Binary XML file: Error inflating class " + e.Name.LocalName);
                     v = new ViewGroup(context); break;
@@ -258,5 +246,4 @@ namespace Android.Graphics.Drawables
         public Rect Bounds { get; private set; } = new Rect();
         public void SetBounds(int left, int top, int right, int bottom) { Bounds = new Rect(left, top, right, bottom); }
     }
-    public class ColorDrawable : Drawable { public ColorDrawable(Color color) { Color = color; } public Color Color { get; } }
 }

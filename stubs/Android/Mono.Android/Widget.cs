@@ -18,8 +18,6 @@ namespace Android.Widget
     public enum ChoiceMode { None = 0, Single = 1, Multiple = 2 }
 
     public class LinearLayout : ViewGroup { public LinearLayout(Context context) : base(context) { } }
-    public class ProgressBar : View { public ProgressBar(Context context) : base(context) { } }
-    public class ImageView : View { public ImageView(Context context) : base(context) { } }
 
     public class TextView : View
     {
@@ -35,9 +33,7 @@ namespace Android.Widget
         IInputFilter[] filters = new IInputFilter[0];
         readonly Drawable[] compound = new Drawable[4];
         public TextView(Context context) : base(context) { }
-        public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
         public event EventHandler<TextChangedEventArgs> TextChanged;
-        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
         public event EventHandler<EditorActionEventArgs> EditorAction;
         // Setting the text runs the filters, then the text watchers synchronously (re-entrant, as on Android).
         public string Text
@@ -48,10 +44,8 @@ namespace Android.Widget
                 var old = text;
                 var n = value ?? "";
                 foreach (var f in filters) n = f.Filter(n);
-                BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(old, 0, old.Length, n.Length));
                 text = n; SelectionStart = SelectionEnd = n.Length;
                 TextChanged?.Invoke(this, new TextChangedEventArgs(n, 0, old.Length, n.Length));
-                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(n));
             }
         }
         public string Hint { get; set; }
@@ -72,12 +66,10 @@ namespace Android.Widget
                 TransformationMethod = (value & InputTypes.ClassText) != 0 && (v == InputTypes.TextVariationPassword) || (value & InputTypes.ClassNumber) != 0 && (v & InputTypes.NumberVariationPassword) != 0 ? PasswordTransformationMethod.Instance : null;
             }
         }
-        public void SetText(string t) => Text = t;
         public void SetTextColor(ColorStateList colors) { TextColors = colors; }
         public void SetTextColor(Color color) { TextColors = new ColorStateList(); }
         public void SetTextSize(ComplexUnitType unit, float size) { TextSize = size; }
         public void SetFilters(IInputFilter[] filters) { this.filters = filters ?? new IInputFilter[0]; }
-        public IInputFilter[] GetFilters() => filters;
         public void SetSelectAllOnFocus(bool selectAllOnFocus) { SelectAllOnFocus = selectAllOnFocus; }
         public void SetSelection(int index) => SetSelection(index, index);
         public void SetSelection(int start, int stop)
@@ -260,7 +252,6 @@ namespace Android.Text
         public int BeforeCount { get; }
         public int AfterCount { get; }
     }
-    public class AfterTextChangedEventArgs : EventArgs { public AfterTextChangedEventArgs(string editable) { Editable = editable; } public string Editable { get; } }
     public interface IInputFilter { string Filter(string source); }
     public class InputFilterAllCaps : Java.Lang.Object, IInputFilter { public string Filter(string source) => source.ToUpper(); }
     public static class TextUtils { public static bool IsEmpty(string str) => string.IsNullOrEmpty(str); }
@@ -279,19 +270,15 @@ namespace Android.Webkit
     {
         public CacheModes CacheMode { get; set; } = CacheModes.Default;
         public bool JavaScriptEnabled { get; set; }
-        public bool DomStorageEnabled { get; set; }
     }
     public class WebChromeClient : Java.Lang.Object { }
-    public class WebViewClient : Java.Lang.Object { }
     public class WebView : ViewGroup
     {
         public WebView(Context context) : base(context) { }
         public WebSettings Settings { get; } = new WebSettings();
         public WebChromeClient WebChromeClient { get; private set; }
-        public WebViewClient WebViewClient { get; private set; }
         public string Url { get; private set; }
         public void SetWebChromeClient(WebChromeClient client) { WebChromeClient = client; }
-        public void SetWebViewClient(WebViewClient client) { WebViewClient = client; }
         public void LoadUrl(string url) { Url = url; }
         public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) { Url = baseUrl; }
     }
