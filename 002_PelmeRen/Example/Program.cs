@@ -40,8 +40,14 @@ namespace PelmeRen.Example
             {
                 documento = (DOCUMENTOEXPORT)new DataContractSerializer(typeof(DOCUMENTOEXPORT)).ReadObject(xml);
             }
-            // The sample is dated today, as the device dates what it sends, so P5 finds it this year.
-            if (args.Length < 3) documento.TESTATA.DataDocumento = DateTime.Today;
+            // The sample is dated today and written for the device's first customer, as the device
+            // does, so P5 finds it this year among the device's customers.
+            if (args.Length < 3)
+            {
+                documento.TESTATA.DataDocumento = DateTime.Today;
+                documento.INTESTAZIONE.uid_fatture_cloud = anagrafe[0].uid_fatture_cloud;
+                documento.INTESTAZIONE.Descrizione = anagrafe[0].Descrizione;
+            }
             Console.WriteLine("L1 DOCIVA taxable sum: " + documento.IMPONIBILI.Sum(i => i.Imponibile));
             OutputDocNuovo risposta = await DOCUMENTOEXPORT.DocumentoToFattureInClound(client, documento);
             Stampa("P7 answer", new[] { risposta });
