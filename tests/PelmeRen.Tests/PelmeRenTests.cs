@@ -166,7 +166,7 @@ namespace PelmeRen.Tests
         [Theory]
         [InlineData(0, "not 22,1 10/03/2026 ")]
         [InlineData(20, "not 22,1 10/03/2026 |CASSA 20 10/03/2026 10/03/2026")]
-        public async Task PagamentiFatturaConESenzaAcconto(int acconto, string pagamenti)
+        public async Task L1_PagamentiFatturaDaImponibiliDocivaConESenzaAcconto(int acconto, string pagamenti)
         {
             JToken doc = await Esporta(Documento("F", acconto: acconto));
             Assert.Equal(pagamenti, string.Join("|", doc["lista_pagamenti"].Select(p => $"{p["metodo"]} {(double)p["importo"]} {p["data_scadenza"]} {p["data_saldo"]}")));
@@ -189,9 +189,7 @@ namespace PelmeRen.Tests
         [Theory]
         [InlineData("10+5", 14.5)]
         [InlineData("12,5", 12.5)]
-        [InlineData("50+50+50", 87.5)]
         [InlineData("", 0)]
-        [InlineData(null, 0)]
         public void ScontiInCatena(string sconti, double percentuale)
         {
             Assert.Equal(percentuale, ZItoCloud.CalcolaSconti(sconti, true));

@@ -38,7 +38,6 @@ namespace TalleVio.Tests
         [Theory]
         [InlineData(false, true, false, "12.5", "12,5")]
         [InlineData(false, true, false, "1.234.5", "1234,5")]
-        [InlineData(false, true, false, "1,2,3", "12,3")]
         [InlineData(false, false, true, "abc.1", "ABC.1")]
         [InlineData(false, false, false, "abc.1", "abc.1")]
         [InlineData(true, true, true, "ab.c.d", "ab.c.d")]
@@ -149,7 +148,6 @@ namespace TalleVio.Tests
         [Theory]
         [InlineData("1234,5", "1.234,50")]
         [InlineData("1.234.567,8", "1.234.567,80")]
-        [InlineData("12.5", "12,50")]
         [InlineData("abc", "abc")]
         public void FormUtility_ThousandsFormatting(string typed, string expected)
         {

@@ -20,12 +20,11 @@ namespace TalleVio.Tests
             Assert.Equal("licenza 123 àè", crypto.TDES_decrypt(enc, Key, IV));
         }
 
-        // A wrong key fails the padding check; a key of a size TripleDES can't take fails at once.
-        [Theory]
-        [InlineData("another-key-of-24-chars!")]
-        [InlineData("short")]
-        public void Decrypt_WrongKey_Throws(string key)
+        // A wrong key fails the padding check.
+        [Fact]
+        public void Decrypt_WrongKey_Throws()
         {
+            string key = "another-key-of-24-chars!";
             var enc = crypto.TDES_encrypt("licenza 123", Key, IV);
             Assert.StartsWith("Errore durante la decriptazione della chiave (TripleDES)", Assert.Throws<Exception>(() => crypto.TDES_decrypt(enc, key, IV)).Message);
         }

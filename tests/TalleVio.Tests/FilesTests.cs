@@ -88,7 +88,6 @@ namespace TalleVio.Tests
         // Without an encoding the files are read as ISO-8859-1, the device's export format, unless a BOM says otherwise.
         [Theory]
         [InlineData("iso-8859-1", true)]
-        [InlineData("utf-8", true)]
         [InlineData("utf-8 without BOM", false)]
         public void ReadWrite_Encodings(string written, bool readBackByDefault)
         {

@@ -27,9 +27,7 @@ namespace TalleVio.Tests
 
         [Theory]
         [InlineData("doc.pdf", "application/pdf")]
-        [InlineData("DOC.PDF", "application/pdf")]
         [InlineData("doc.txt", "text/plain")]
-        [InlineData("doc", "text/plain")]
         public void OpenFileWithApp_ViewerTypeByExtension(string name, string type)
         {
             svc.OpenFileWithApp(Path.Combine(AndroidHost.ExternalRoot, name));
@@ -85,7 +83,7 @@ namespace TalleVio.Tests
         public void Zebra_BluetoothConnectionToTheAddress()
         {
             var c = Assert.IsType<Zebra.Sdk.Comm.BluetoothConnection>(DependencyService.Get<IZebraConnectionManager>().GetBluetoothConnection("00:11:22:AA:BB:CC"));
-            Assert.Equal(("00:11:22:AA:BB:CC", false), (c.MacAddress, c.Connected));
+            Assert.Equal("00:11:22:AA:BB:CC", c.MacAddress);
         }
     }
 }

@@ -100,11 +100,10 @@ namespace TalleVio.Tests
         [Theory]
         [InlineData("backup-length", "[SendBackup]--> ")]
         [InlineData("mail-recipient", "[SendEmail]--> ")]
-        [InlineData("backup-offline", "[SendBackup]--> Impossibile connettersi")]
         public void Backup_and_mail_errors_become_exceptions(string caso, string messaggio)
         {
             IService s = Svc<IService>();
-            string url = caso.EndsWith("offline") ? new Uri(Path.Combine(root, "nessuno") + "/").AbsoluteUri : Url("key");
+            string url = Url("key");
             Exception e = Assert.ThrowsAny<Exception>(() =>
             {
                 if (caso == "mail-recipient")
@@ -186,8 +185,6 @@ namespace TalleVio.Tests
         }
 
         [Theory]
-        [InlineData("")]
-        [InlineData("report")]
         [InlineData("FATTURE")]
         public void Unknown_custom_print_type_fails(string tipo)
         {

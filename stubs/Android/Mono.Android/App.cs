@@ -10,7 +10,7 @@ using Android.Widget;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { Canceled = 0, Ok = -1 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
@@ -35,13 +35,11 @@ namespace Android.App
         public ScreenOrientation RequestedOrientation { get; set; } = ScreenOrientation.Unspecified;
         public View CurrentFocus { get; internal set; }
         protected virtual void OnCreate(Bundle savedInstanceState) { }
-        protected virtual void OnStart() { }
         protected virtual void OnResume() { }
         protected virtual void OnRestart() { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
         public virtual void OnConfigurationChanged(Content.Res.Configuration newConfig) { }
-        public virtual void OnBackPressed() => Finish();
         public virtual void Finish()
         {
             if (IsFinishing) return;
@@ -51,7 +49,7 @@ namespace Android.App
         public Permission CheckSelfPermission(string permission) => AndroidHost.Check(permission);
         public void RequestPermissions(string[] permissions, int requestCode) => AndroidHost.Request(this, permissions, requestCode);
         public void StartActivityForResult(Intent intent, int requestCode) => AndroidHost.StartForResult(this, intent, requestCode);
-        internal void PerformCreate(Bundle b) { OnCreate(b); if (!IsFinishing) { OnStart(); OnResume(); } }
+        internal void PerformCreate(Bundle b) { OnCreate(b); if (!IsFinishing) OnResume(); }
         internal void PerformResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
     }
 
@@ -63,17 +61,14 @@ namespace Android.App
         public Context Context { get; }
         public bool IsShowing { get; private set; }
         public bool Cancelable { get; private set; } = true;
-        public bool CanceledOnTouchOutside { get; private set; } = true;
         public event EventHandler CancelEvent;
         internal View Content;
         public void SetCancelable(bool flag) { Cancelable = flag; }
-        public void SetCanceledOnTouchOutside(bool cancel) { if (cancel) Cancelable = true; CanceledOnTouchOutside = cancel; }
-        protected virtual void OnCreate() { }
+        public void SetCanceledOnTouchOutside(bool cancel) { if (cancel) Cancelable = true; }
         public void Show()
         {
             if (IsShowing) return;
-            OnCreate();
-            IsShowing = true;
+            IsShowing = true; canceled = false;
             if (Content != null) Content.AttachedToken = Token;
             if (!AndroidHost.Dialogs.Contains(this)) AndroidHost.Dialogs.Add(this);
         }
@@ -96,7 +91,6 @@ namespace Android.App
         internal AlertDialog(AlertParams p) : base(p.Context) { P = p; Content = p.Build(this); SetCancelable(p.Cancelable); }
         public int ThemeResId => P.Theme;
         public string Title => P.Title;
-        public int IconId => P.Icon;
         public View View => P.View;
         public ListView ListView => P.List;
         public Button GetButton(int whichButton) => P.Buttons.TryGetValue(whichButton, out var b) ? b : null;
@@ -141,7 +135,7 @@ namespace Android.Host
     // What an alert dialog builder records; the dialog's views are built from it.
     public class AlertParams
     {
-        internal Context Context; internal int Theme, Icon; internal bool Cancelable = true;
+        internal Context Context; internal int Theme; internal bool Cancelable = true;
         internal string Title, Message; internal View View; internal string[] Items; internal int Checked = -1;
         internal EventHandler<DialogClickEventArgs> ItemHandler;
         internal readonly List<(int which, string text, EventHandler<DialogClickEventArgs> h)> ButtonDefs = new List<(int, string, EventHandler<DialogClickEventArgs>)>();
@@ -183,7 +177,7 @@ namespace Android.Host
             public Context Context => p.Context;
             public TB SetTitle(string title) { p.Title = title; return Me; }
             public TB SetMessage(string message) { p.Message = message; return Me; }
-            public TB SetIcon(int iconId) { AppResources.File("drawable", AppResources.Name("Drawable", iconId)); p.Icon = iconId; return Me; }
+            public TB SetIcon(int iconId) { AppResources.File("drawable", AppResources.Name("Drawable", iconId)); return Me; }
             public TB SetView(View view) { p.View = view; return Me; }
             public TB SetCancelable(bool cancelable) { p.Cancelable = cancelable; return Me; }
             public TB SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Btn(-1, text, handler);

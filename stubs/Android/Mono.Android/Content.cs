@@ -20,7 +20,7 @@ namespace Android.Content
         public ContentResolver ContentResolver { get; } = new ContentResolver();
         public Resources Resources { get; } = new Resources();
         public int ThemeResId { get; private set; }
-        public virtual void SetTheme(int resid) { AppResources.Name("Style", resid); ThemeResId = resid; }
+        public virtual void SetTheme(int resid) { AppResources.Style(resid); ThemeResId = resid; }
         public Java.Lang.Object GetSystemService(string name)
         {
             switch (name)
@@ -237,10 +237,8 @@ namespace Android.Webkit
 
 namespace AndroidX.Core.Content
 {
-    public class FileProvider : Android.Content.ContentProvider
+    public class FileProvider
     {
         public static Android.Net.Uri GetUriForFile(Android.Content.Context context, string authority, Java.IO.File file) => AndroidHost.FileProviderUri(authority, file.AbsolutePath);
     }
 }
-
-namespace Android.Content { public abstract class ContentProvider : Java.Lang.Object { } }

@@ -43,7 +43,6 @@ namespace Android.Host
         public static HashSet<string> Granted { get; } = new HashSet<string>();
         // The user's answer to a permission request (the permissions asked -> one result each); null grants all.
         public static Func<string[], Permission[]> AnswerPermissions { get; set; }
-        public static Type ResourceType { get; set; }
 
         // What happened on the device.
         public static Application App { get; private set; }
@@ -148,7 +147,7 @@ namespace Android.Host
 
         // Permissions.
         public static Permission Check(string permission)
-            => (SdkInt < 23 ? AppResources.Manifest.Permissions.Contains(permission) : Granted.Contains(permission)) ? Permission.Granted : Permission.Denied;
+            => AppResources.Manifest.Permissions.Contains(permission) && (SdkInt < 23 || Granted.Contains(permission)) ? Permission.Granted : Permission.Denied;
         internal static void Demand(string permission, string what)
         {
             if (Check(permission) != Permission.Granted) throw new Java.Lang.SecurityException(what + ": The user " + Pid + " does not meet the requirements to access device identifiers (" + permission + ").");
@@ -162,7 +161,7 @@ namespace Android.Host
                 var answer = AnswerPermissions?.Invoke(asked) ?? asked.Select(p => Permission.Granted).ToArray();
                 for (int i = 0; i < answer.Length && i < asked.Length; i++)
                     if (answer[i] == Permission.Granted && AppResources.Manifest.Permissions.Contains(asked[i])) Granted.Add(asked[i]);
-                var results = answer.Length == 0 ? new Permission[0] : permissions.Select(Check).ToArray();
+                var results = asked.Length > 0 && answer.Length == 0 ? new Permission[0] : permissions.Select(Check).ToArray();
                 a.OnRequestPermissionsResult(requestCode, permissions, results);
             });
         }
@@ -242,7 +241,7 @@ namespace Android.Host
             get
             {
                 if (ids != null) return ids;
-                var t = AndroidHost.ResourceType ?? AndroidHost.Started.Select(a => a.GetType().Assembly).Concat(AppDomain.CurrentDomain.GetAssemblies())
+                var t = AndroidHost.Started.Select(a => a.GetType().Assembly).Concat(AppDomain.CurrentDomain.GetAssemblies())
                     .Where(a => !a.IsDynamic && !Framework(a.GetName().Name)).SelectMany(Types).FirstOrDefault(x => x.Name == "Resource" && x.GetNestedType("Layout") != null);
                 if (t == null) throw new Resources.NotFoundException("the app's Resource class was not found");
                 return ids = t.GetNestedTypes().ToDictionary(n => n.Name, n => n.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)).ToDictionary(f => f.Name, f => (int)f.GetValue(null)));

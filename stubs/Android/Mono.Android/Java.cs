@@ -57,7 +57,6 @@ namespace Java.IO
             if (Exists() || !System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(AbsolutePath))) return false;
             System.IO.Directory.CreateDirectory(Path); return true;
         }
-        public bool Mkdirs() { if (Exists()) return false; System.IO.Directory.CreateDirectory(Path); return true; }
         public bool Delete()
         {
             if (System.IO.File.Exists(Path)) { System.IO.File.Delete(Path); return true; }

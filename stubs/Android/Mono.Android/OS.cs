@@ -13,7 +13,7 @@ namespace Android.OS
     public class Binder : Java.Lang.Object, IBinder { }
     public class Bundle : Java.Lang.Object { }
 
-    public enum BuildVersionCodes { Lollipop = 21, M = 23, N = 24, O = 26, P = 28, Q = 29, R = 30, S = 31, Tiramisu = 33 }
+    public enum BuildVersionCodes { Lollipop = 21, N = 24 }
 
     public static class Build
     {
@@ -88,7 +88,6 @@ namespace Android.Bluetooth
         internal BluetoothDevice(string address) { Address = address; }
         public string Address { get; }
         public BluetoothSocket CreateInsecureRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket(this);
-        public BluetoothSocket CreateRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket(this);
         // Hidden API, reached by the app through JNI by its Java name "createRfcommSocket".
         internal BluetoothSocket CreateRfcommSocket(int channel) => new BluetoothSocket(this);
     }
@@ -97,22 +96,18 @@ namespace Android.Bluetooth
     {
         internal BluetoothSocket(BluetoothDevice device) { RemoteDevice = device; }
         public BluetoothDevice RemoteDevice { get; }
-        public bool IsConnected { get; private set; }
         public void Connect()
         {
             if (AndroidHost.SdkInt >= 31) AndroidHost.Demand(Perm.BluetoothConnect, "connect");
             if (!AndroidHost.PairedDevices.Contains(RemoteDevice.Address)) throw new Java.IO.IOException("read failed, socket might closed or timeout, read ret: -1");
-            IsConnected = true;
             AndroidHost.BluetoothConnections.Add(RemoteDevice.Address);
         }
-        public void Close() { IsConnected = false; }
     }
 }
 
 namespace Android.Util
 {
     public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3 }
-    public class AndroidRuntimeException : Java.Lang.RuntimeException { public AndroidRuntimeException(string message) : base(message) { } }
 }
 
 namespace Android
@@ -131,8 +126,8 @@ namespace Android
     // Ids of the framework's own resources (android.R).
     public sealed class Resource
     {
-        public sealed class Id { public const int Message = 16908299, Button1 = 16908313, Button2 = 16908314, Button3 = 16908315; }
+        public sealed class Id { public const int Message = 16908299, Button1 = 16908313; }
         public sealed class Layout { public const int SimpleListItemSingleChoice = 17367055; }
-        public sealed class Color { public const int White = 17170443, Black = 17170444, Transparent = 17170445; }
+        public sealed class Color { }
     }
 }

@@ -28,11 +28,10 @@ namespace Android.Views
 
     public sealed class MotionEvent : Java.Lang.Object
     {
-        float x, y;
+        float x;
         public MotionEventActions Action { get; private set; }
-        public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) => new MotionEvent { Action = action, x = x, y = y };
+        public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) => new MotionEvent { Action = action, x = x };
         public float GetX() => x;
-        public float GetY() => y;
     }
 
     public class View : Java.Lang.Object
@@ -60,12 +59,11 @@ namespace Android.Views
         public int Top { get; private set; }
         public int Right { get; private set; }
         public int Bottom { get; private set; }
-        public Drawable Background { get; private set; }
         public IBinder WindowToken { get { var v = this; while (v.Parent != null) v = v.Parent; return v.AttachedToken; } }
         public event EventHandler Click;
         public event EventHandler<KeyEventArgs> KeyPress;
         public void Layout(int l, int t, int r, int b) { Left = l; Top = t; Right = r; Bottom = b; }
-        public void SetBackground(Drawable background) { Background = background; }
+        public void SetBackground(Drawable background) { }
         public void SetOnTouchListener(IOnTouchListener l) { touch = l; }
         public void SetOnClickListener(IOnClickListener l) { clickListener = l; }
         public virtual bool PerformClick()
@@ -153,13 +151,7 @@ namespace Android.Views
             }
             var id = (string)e.Attribute(A + "id");
             if (id != null) v.Id = AppResources.Id("Id", id.Substring(id.IndexOf('/') + 1));
-            if (v is TextView t)
-            {
-                if (e.Attribute(A + "text") is XAttribute tx) t.Text = tx.Value;
-                if (e.Attribute(A + "hint") is XAttribute h) t.Hint = h.Value;
-            }
-            switch ((string)e.Attribute(A + "visibility")) { case "gone": v.Visibility = ViewStates.Gone; break; case "invisible": v.Visibility = ViewStates.Invisible; break; }
-            if ((string)e.Attribute(A + "enabled") == "false") v.Enabled = false;
+            if (v is TextView t && e.Attribute(A + "text") is XAttribute tx) t.Text = tx.Value;
             if (v is ViewGroup g) foreach (var c in e.Elements()) g.AddView(Build(c));
             return v;
         }
@@ -193,19 +185,6 @@ namespace Android.Views.InputMethods
 
 namespace Android.Graphics
 {
-    public struct Color
-    {
-        public Color(int argb) { A = (byte)(argb >> 24); R = (byte)(argb >> 16); G = (byte)(argb >> 8); B = (byte)argb; }
-        public Color(byte r, byte g, byte b, byte a = 255) { A = a; R = r; G = g; B = b; }
-        public byte A { get; }
-        public byte R { get; }
-        public byte G { get; }
-        public byte B { get; }
-        public int ToArgb() => A << 24 | R << 16 | G << 8 | B;
-        public static Color Black => new Color(0, 0, 0);
-        public static Color White => new Color(255, 255, 255);
-        public static Color Transparent => new Color(0, 0, 0, 0);
-    }
     public class Point : Java.Lang.Object { public int X, Y; }
     public class Rect : Java.Lang.Object
     {
@@ -213,7 +192,6 @@ namespace Android.Graphics
         public Rect(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
         public int Left, Top, Right, Bottom;
         public int Width() => Right - Left;
-        public int Height() => Bottom - Top;
     }
     public class Canvas : Java.Lang.Object { }
     public class Typeface : Java.Lang.Object

@@ -45,15 +45,13 @@ namespace Android.Widget
                 var n = value ?? "";
                 foreach (var f in filters) n = f.Filter(n);
                 text = n; SelectionStart = SelectionEnd = n.Length;
-                TextChanged?.Invoke(this, new TextChangedEventArgs(n, 0, old.Length, n.Length));
+                TextChanged?.Invoke(this, new TextChangedEventArgs());
             }
         }
-        public string Hint { get; set; }
         public int SelectionStart { get; private set; }
         public int SelectionEnd { get; private set; }
         public float TextSize { get; set; } = 14;
         public Typeface Typeface { get; set; } = Typeface.Default;
-        public ColorStateList TextColors { get; private set; }
         public ITransformationMethod TransformationMethod { get; set; }
         public bool SelectAllOnFocus { get; private set; }
         public InputTypes InputType
@@ -66,8 +64,7 @@ namespace Android.Widget
                 TransformationMethod = (value & InputTypes.ClassText) != 0 && (v == InputTypes.TextVariationPassword) || (value & InputTypes.ClassNumber) != 0 && (v & InputTypes.NumberVariationPassword) != 0 ? PasswordTransformationMethod.Instance : null;
             }
         }
-        public void SetTextColor(ColorStateList colors) { TextColors = colors; }
-        public void SetTextColor(Color color) { TextColors = new ColorStateList(); }
+        public void SetTextColor(ColorStateList colors) { }
         public void SetTextSize(ComplexUnitType unit, float size) { TextSize = size; }
         public void SetFilters(IInputFilter[] filters) { this.filters = filters ?? new IInputFilter[0]; }
         public void SetSelectAllOnFocus(bool selectAllOnFocus) { SelectAllOnFocus = selectAllOnFocus; }
@@ -127,11 +124,9 @@ namespace Android.Widget
         public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
         public event EventHandler<QueryTextSubmitEventArgs> QueryTextSubmit;
         public string Query { get; private set; } = "";
-        public string QueryHint { get; set; }
         public bool SubmitButtonEnabled { get; set; }
-        public bool Iconified { get; set; } = true;
-        public void SetIconifiedByDefault(bool iconified) { Iconified = iconified; }
-        public void SetQueryHint(string hint) { QueryHint = hint; }
+        public void SetIconifiedByDefault(bool iconified) { }
+        public void SetQueryHint(string hint) { }
         public void SetQuery(string query, bool submit)
         {
             if (Query != (query ?? "")) { Query = query ?? ""; QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, Query)); }
@@ -244,14 +239,7 @@ namespace Android.Text
 {
     [Flags]
     public enum InputTypes { ClassText = 1, ClassNumber = 2, ClassPhone = 3, TextVariationPassword = 0x80, NumberVariationPassword = 0x10, NumberFlagSigned = 0x1000, NumberFlagDecimal = 0x2000, TextFlagCapCharacters = 0x1000 }
-    public class TextChangedEventArgs : EventArgs
-    {
-        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after) { Text = text; Start = start; BeforeCount = before; AfterCount = after; }
-        public IEnumerable<char> Text { get; }
-        public int Start { get; }
-        public int BeforeCount { get; }
-        public int AfterCount { get; }
-    }
+    public class TextChangedEventArgs : EventArgs { }
     public interface IInputFilter { string Filter(string source); }
     public class InputFilterAllCaps : Java.Lang.Object, IInputFilter { public string Filter(string source) => source.ToUpper(); }
     public static class TextUtils { public static bool IsEmpty(string str) => string.IsNullOrEmpty(str); }

@@ -1,4 +1,4 @@
-// Stands in for the Android init calls of FFImageLoading (cached image renderer) and Xamarin.Essentials (current activity).
+// Stands in for the Android init calls of FFImageLoading (cached image renderer) and Xamarin.Essentials.
 using Android.App;
 using Android.OS;
 
@@ -6,8 +6,7 @@ namespace FFImageLoading.Forms.Platform
 {
     public static class CachedImageRenderer
     {
-        public static bool IsInitialized { get; private set; }
-        public static void Init(bool? enableFastRenderer) { IsInitialized = true; }
+        public static void Init(bool? enableFastRenderer) { }
     }
 }
 
@@ -15,7 +14,6 @@ namespace Xamarin.Essentials
 {
     public static class Platform
     {
-        public static Activity CurrentActivity { get; private set; }
-        public static void Init(Activity activity, Bundle bundle) { CurrentActivity = activity; }
+        public static void Init(Activity activity, Bundle bundle) { }
     }
 }

@@ -83,7 +83,6 @@ namespace Xamarin.Forms.Platform.Android
             base.OnElementChanged(e);
             if (e.NewElement == null) return;
             if (e.OldElement == null) Control.TextChanged += (s, a) => { if (Element != null && Element.Text != Control.Text) ((IElementController)Element).SetValueFromRenderer(Entry.TextProperty, Control.Text); };
-            Control.Hint = e.NewElement.Placeholder;
             if (e.NewElement.IsPassword) Control.InputType = InputTypes.ClassText | InputTypes.TextVariationPassword;
             Control.Text = e.NewElement.Text;
         }
@@ -121,7 +120,6 @@ namespace Xamarin.Forms.Platform.Android
 
         void UpdatePicker()
         {
-            Control.Hint = Element.Title;
             Control.Text = Element.SelectedIndex >= 0 && Element.SelectedIndex < Element.Items.Count ? Element.Items[Element.SelectedIndex] : null;
         }
     }

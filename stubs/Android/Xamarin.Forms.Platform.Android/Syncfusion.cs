@@ -29,7 +29,6 @@ namespace Syncfusion.XForms.Android.PopupLayout
 {
     public static class SfPopupLayoutRenderer
     {
-        public static bool IsInitialized { get; private set; }
-        public static void Init() { IsInitialized = true; }
+        public static void Init() { }
     }
 }
