@@ -91,8 +91,6 @@ namespace TalleVio.Droid.ZIService
 
         public DataOutput_String Get_XML_StampeMaster(DataInput_Get_XML_StampeMaster input)
         {
-            if (!input.TipoStampeSpecified)
-                return new DataOutput_String() { errore = "TipoStampe mancante", returnValue = "" };
             return Testo(Dati("stampe", input.TipoStampe + ".xml"));
         }
 
@@ -124,8 +122,6 @@ namespace TalleVio.Droid.ZIService
 
         public RemoteFileInfo StampeDownloadFilePersonalizzato(DownloadRequestPersonalizzato input)
         {
-            if (!input.TipoSpecified)
-                return new RemoteFileInfo() { errore = "Tipo mancante" };
             return Bytes(Dati("stampe_pers", input.CodiceDitta, input.Tipo.ToString(), input.FileName));
         }
 
