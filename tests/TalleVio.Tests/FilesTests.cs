@@ -99,17 +99,20 @@ namespace TalleVio.Tests
             Assert.Equal(new[] { "però", "città" }, files.FileReadAllLine(f, enc));
         }
 
-        // T6
-        [Fact]
-        public void SaveAndOpen_WritesExportAndOffersAViewer()
+        // T6: from SDK 24 the viewer gets the FileProvider content URI (a file:// URI may not leave the app), before it the file:// URI.
+        [Theory]
+        [InlineData(33, "content")]
+        [InlineData(23, "file")]
+        public void SaveAndOpen_WritesExportAndOffersAViewer(int sdk, string scheme)
         {
+            AndroidHost.SdkInt = sdk;
             files.SaveAndOpen("r.pdf", "application/pdf", new MemoryStream(new byte[] { 1, 2, 3 })).Wait();
             var f = Path.Combine(AndroidHost.ExternalRoot, "export-zippy-infinity", "r.pdf");
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(f));
             var chooser = AndroidHost.StartedIntents[^1];
             Assert.Equal(Intent.ActionChooser, chooser.Action);
             var view = (Intent)chooser.GetParcelableExtra(Intent.ExtraIntent);
-            Assert.Equal((Intent.ActionView, "application/pdf", f), (view.Action, view.Type, view.Data.Path));
+            Assert.Equal((Intent.ActionView, "application/pdf", scheme, f), (view.Action, view.Type, view.Data.Scheme, AndroidHost.ContentPath(view.Data)));
         }
 
         // The system picker answers through MainActivity.OnActivityResult: a document, or a cancel (still ResultOk, with a message).

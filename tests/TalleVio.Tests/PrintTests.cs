@@ -20,7 +20,6 @@ namespace TalleVio.Tests
         {
             HostFixture.Start();
             svc = DependencyService.Get<IStorageStampeEmail>();
-            Directory.CreateDirectory(Path.Combine(AndroidHost.ExternalRoot, "Download"));
             file = Path.Combine(AndroidHost.ExternalRoot, "stampa.pdf");
             File.WriteAllText(file, "riga 1\nriga 2");
         }

@@ -67,7 +67,7 @@ namespace Android.Host
             if (tempRoot != null) try { Directory.Delete(tempRoot, true); } catch (IOException) { }
             StorageRoot = storageRoot ?? (tempRoot = Path.Combine(Path.GetTempPath(), "android-host-" + Guid.NewGuid().ToString("N").Substring(0, 8)));
             if (storageRoot != null) tempRoot = null;
-            Directory.CreateDirectory(StorageRoot);
+            Directory.CreateDirectory(Path.Combine(ExternalRoot, OS.Environment.DirectoryDownloads));
             SdkInt = 33; AndroidId = "9774d56d682e549c"; Imei = Meid = Serial = null;
             ScreenSize = ScreenLayout.SizeNormal; Orientation = Content.Res.Orientation.Portrait; Rotation = SurfaceOrientation.Rotation0;
             foreach (var l in new System.Collections.IList[] { InstalledPackages, Accounts, Activities, Started, StartedIntents, PermissionRequests, PendingResults, Dialogs, BluetoothConnections }) l.Clear();
@@ -127,6 +127,9 @@ namespace Android.Host
 
         internal static void Start(Intent intent)
         {
+            // Android (device and app's target SDK 24+): a file:// URI in an intent that leaves the app, or in a chooser's EXTRA_INTENT, throws.
+            for (var i = intent; i != null && SdkInt >= 24 && AppResources.Manifest.TargetSdk >= 24 && (intent.ClassName == null || intent.Package != AppResources.Manifest.Package); i = i.GetParcelableExtra(Intent.ExtraIntent) as Intent)
+                if (i.Data?.Scheme == "file") throw new FileUriExposedException(i.Data + " exposed beyond app through Intent.getData()");
             if (intent.Package != null && intent.Package != AppResources.Manifest.Package)
             {
                 var p = InstalledPackages.FirstOrDefault(x => x.Name == intent.Package);
@@ -211,6 +214,7 @@ namespace Android.Host
         internal sealed class ManifestInfo
         {
             public string Package, VersionName;
+            public int TargetSdk;
             public HashSet<string> Permissions = new HashSet<string>();
             public Dictionary<string, string> Providers = new Dictionary<string, string>();
         }
@@ -225,7 +229,8 @@ namespace Android.Host
             {
                 if (manifest != null) return manifest;
                 var root = XDocument.Load(Path.Combine(AndroidHost.AppDir, "Properties", "AndroidManifest.xml")).Root;
-                var m = new ManifestInfo { Package = (string)root.Attribute("package"), VersionName = (string)root.Attribute(A + "versionName") };
+                var m = new ManifestInfo { Package = (string)root.Attribute("package"), VersionName = (string)root.Attribute(A + "versionName"),
+                    TargetSdk = (int?)root.Element("uses-sdk")?.Attribute(A + "targetSdkVersion") ?? 1 };
                 foreach (var p in root.Elements("uses-permission")) m.Permissions.Add((string)p.Attribute(A + "name"));
                 foreach (var p in root.Descendants("provider"))
                 {

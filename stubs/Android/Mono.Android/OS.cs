@@ -12,6 +12,7 @@ namespace Android.OS
     public interface IBinder { }
     public class Binder : Java.Lang.Object, IBinder { }
     public class Bundle : Java.Lang.Object { }
+    public class FileUriExposedException : Java.Lang.RuntimeException { public FileUriExposedException(string message) : base(message) { } }
 
     public enum BuildVersionCodes { Lollipop = 21, N = 24 }
 

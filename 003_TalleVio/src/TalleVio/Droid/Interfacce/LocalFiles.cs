@@ -316,7 +316,7 @@ namespace TalleVio.Droid.Interfacce
 
             if (file.Exists())
             {
-                var uri = Uri.FromFile(file);
+                var uri = (int)Build.VERSION.SdkInt >= 24 ? AndroidX.Core.Content.FileProvider.GetUriForFile(Android.App.Application.Context.ApplicationContext, "com.lc.zippyinfinity.fileprovider", file) : Uri.FromFile(file);
 
                 var extension = MimeTypeMap.GetFileExtensionFromUrl(Uri.FromFile(file).ToString());
 
