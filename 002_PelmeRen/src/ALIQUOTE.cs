@@ -1,6 +1,7 @@
 using ClientLibraryFattureInCloud;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 
@@ -18,7 +19,7 @@ namespace PelmeRen
             {
                 codice = IVA.cod_iva,
                 descrizione = IVA.descrizione_iva,
-                aliquota = Convert.ToDouble(IVA.valore_iva.Replace(".", ","))
+                aliquota = Convert.ToDouble(IVA.valore_iva, CultureInfo.InvariantCulture)
             }).ToList();
 
         }

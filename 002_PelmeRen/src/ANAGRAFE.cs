@@ -73,11 +73,10 @@ namespace PelmeRen
             List<ANAGRAFE> LIST_ANAGRAFE = new List<ANAGRAFE>();
             List<ClienteLista> WS_ANAGRAFE = await clientApiRequest.PostClientiLista(filtro_modifica_data_da: "");
 
-            // The tag is matched as a substring of the extra notes, so a device code that is a
-            // prefix of another also matches it.
-            if (WS_ANAGRAFE.Where(a => a.extra.Contains("[DISPOSITIVO]" + CodiceDispositivo)).Count() > 0)
+            // The tag is matched as a whole line of the extra notes.
+            if (WS_ANAGRAFE.Where(a => a.extra.Split('\r', '\n').Contains("[DISPOSITIVO]" + CodiceDispositivo)).Count() > 0)
             {
-                WS_ANAGRAFE = WS_ANAGRAFE.Where(a => a.extra.Contains("[DISPOSITIVO]" + CodiceDispositivo)).ToList();
+                WS_ANAGRAFE = WS_ANAGRAFE.Where(a => a.extra.Split('\r', '\n').Contains("[DISPOSITIVO]" + CodiceDispositivo)).ToList();
             };
 
             // Codes are assigned by position, not taken from the service: the first customer gets

@@ -94,7 +94,7 @@ namespace PelmeRen
                     descrizione = A.Descrizione,
                     quantita = Convert.ToDouble(A.Quantita),
                     sconto = ZItoCloud.CalcolaSconti(A.Sconti, true),
-                    nome = A.Lotto != "" ? "Lotto: " + A.Lotto + " " : A.NoteRiga ?? "",
+                    nome = !string.IsNullOrEmpty(A.Lotto) ? "Lotto: " + A.Lotto + " " : A.NoteRiga ?? "",
                     prezzo_lordo = Convert.ToDouble((ZI_XML_Document.TESTATA.TipoDocumento!= "F" ? ZItoCloud.GetCalcolaPrezzoRigaRound(A.PrezzoUnitario, (decimal)ZItoCloud.CalcolaSconti(A.Sconti, true)) : A.PrezzoUnitario)),
                     prezzo_netto = Convert.ToDouble((ZI_XML_Document.TESTATA.TipoDocumento != "F" ? ZItoCloud.GetCalcolaPrezzoRigaRound(A.PrezzoUnitario, (decimal)ZItoCloud.CalcolaSconti(A.Sconti, true)) : A.PrezzoUnitario)),
                     ordine = A.NumeroRiga,
@@ -107,14 +107,15 @@ namespace PelmeRen
             }
 
             // Invoices get one unpaid payment, dated on the document date, for the sum of the
-            // taxable amounts, plus a cash deposit already settled when Acconto is non-zero.
+            // taxable amounts and their VAT less the deposit, plus a cash deposit already settled
+            // when Acconto is non-zero.
             if (ZI_XML_Document.TESTATA.TipoDocumento == "F")
             {
                 NuovoDocumento.lista_pagamenti = new List<DocNuovoPagamento>();
                 DocNuovoPagamento PAGAMENTO_RESIDUO = new DocNuovoPagamento { };
                 PAGAMENTO_RESIDUO.data_scadenza = ZI_XML_Document.TESTATA.DataDocumento.ToString("dd/MM/yyyy");
                 PAGAMENTO_RESIDUO.metodo = "not";
-                PAGAMENTO_RESIDUO.importo = Convert.ToDouble(ZI_XML_Document.IMPONIBILI.Sum(s => s.Imponibile));
+                PAGAMENTO_RESIDUO.importo = Convert.ToDouble(ZI_XML_Document.IMPONIBILI.Sum(s => s.Imponibile + s.Imposta) - ZI_XML_Document.Acconto);
                 NuovoDocumento.lista_pagamenti.Add(PAGAMENTO_RESIDUO);
                 if (ZI_XML_Document.Acconto != 0)
                 {

@@ -1,6 +1,7 @@
 using ClientLibraryFattureInCloud;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 
@@ -59,9 +60,9 @@ namespace PelmeRen
         {
             List<MAGART> LIST_MAGART = new List<MAGART>();
             List<ProdottoLista> MAG = await clientApiRequest.PostProdottiLista();
-            if (MAG.Where(a => a.note.Contains("[DISPOSITIVO]" + CodiceDispositivo)).Count() > 0)
+            if (MAG.Where(a => a.note.Split('\r', '\n').Contains("[DISPOSITIVO]" + CodiceDispositivo)).Count() > 0)
             {
-                MAG = MAG.Where(a => a.note.Contains("[DISPOSITIVO]" + CodiceDispositivo)).ToList();
+                MAG = MAG.Where(a => a.note.Split('\r', '\n').Contains("[DISPOSITIVO]" + CodiceDispositivo)).ToList();
             };
 
             foreach (ProdottoLista A in MAG)
@@ -75,14 +76,14 @@ namespace PelmeRen
                 MAGART_NEW.Descrizione = MAGART_NEW.Descrizione == null ? A.nome == "" ? A.desc : A.nome : MAGART_NEW.Descrizione;
                 // The net price always overwrites any Listino1 read from the notes; a null price
                 // becomes 0.
-                MAGART_NEW.Listino1 = Convert.ToDouble((A.prezzo_netto == null ? "0" : A.prezzo_netto).Replace(".", ","));
+                MAGART_NEW.Listino1 = Convert.ToDouble(A.prezzo_netto == null ? "0" : A.prezzo_netto, CultureInfo.InvariantCulture);
                 // The cost is used only when the notes gave no Listino9 or gave zero.
-                MAGART_NEW.Listino9 = MAGART_NEW.Listino9 == 0 ? Convert.ToDouble(A.costo.Replace(".", ",")) : MAGART_NEW.Listino9; ;
+                MAGART_NEW.Listino9 = MAGART_NEW.Listino9 == 0 ? Convert.ToDouble(A.costo, CultureInfo.InvariantCulture) : MAGART_NEW.Listino9; ;
                 try
                 {
                     // Matches the product rate to the first rate with an equal value; when none
                     // matches, the null result throws and the code stays unset.
-                    MAGART_NEW.CodiceIVA = ListAliquote.FirstOrDefault(f => f.aliquota == Convert.ToDouble(A.valore_iva.Replace(".", ","))).codice;
+                    MAGART_NEW.CodiceIVA = ListAliquote.FirstOrDefault(f => f.aliquota == Convert.ToDouble(A.valore_iva, CultureInfo.InvariantCulture)).codice;
                 }
                 catch
                 {
@@ -129,7 +130,7 @@ namespace PelmeRen
                             switch (ProprietyNuovo)
                             {
                                 case "ID":
-                                    MAGART_NUOVO.ID = Convert.ToInt16(ValueNuovo);
+                                    MAGART_NUOVO.ID = Convert.ToInt32(ValueNuovo);
                                     break;
 
                                 case "Listino1":

@@ -1,6 +1,7 @@
 using ClientLibraryFattureInCloud;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 
@@ -33,7 +34,7 @@ namespace PelmeRen
                     DataDocumento = Convert.ToDateTime(List.data),
                     NumeroDocumento = List.numero,
                     CodiceCliente = ListAnagrafe.FirstOrDefault(f => f.uid_fatture_cloud == List.id_cliente).CODICE,
-                    ImportoFattura = Convert.ToDouble(List.importo_totale.Replace(".", ",")),
+                    ImportoFattura = Convert.ToDouble(List.importo_totale, CultureInfo.InvariantCulture),
                     CodiceDocumento = "FT",
                     GeneraEsposizione = true
                 };
@@ -48,7 +49,7 @@ namespace PelmeRen
                 // Only unpaid lines, method "not", count: the earliest due date and the sum of
                 // their amounts. With no such line Min throws.
                 SC.DataScadenza = OUT_DOC.dettagli_documento.lista_pagamenti.Where(a => a.metodo == "not").Min(a => Convert.ToDateTime(a.data_scadenza));
-                SC.ImportoScadenza = OUT_DOC.dettagli_documento.lista_pagamenti.Where(a => a.metodo == "not").Sum(a => Convert.ToDouble(a.importo.Replace(".", ",")));
+                SC.ImportoScadenza = OUT_DOC.dettagli_documento.lista_pagamenti.Where(a => a.metodo == "not").Sum(a => Convert.ToDouble(a.importo, CultureInfo.InvariantCulture));
 
             }
 

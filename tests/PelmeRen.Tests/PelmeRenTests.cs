@@ -43,7 +43,7 @@ namespace PelmeRen.Tests
             TESTATA = new DOCTES { TipoDocumento = tipo, NumeroDocumento = 42, CodiceAgente = agente, DataDocumento = new DateTime(2026, 3, 10) },
             INTESTAZIONE = new DOCTES_Intestazione { uid_fatture_cloud = "1", Descrizione = "Uno" },
             RIGHE = new List<RIGA> { new RIGA { NumeroRiga = 1, CodiceArticolo = "A1", Quantita = 2, PrezzoUnitario = 10, Sconti = "10+5", Lotto = "", CodiceIVA = "0" } },
-            IMPONIBILI = new List<DOCIVA> { new DOCIVA { Imponibile = 17.1m }, new DOCIVA { Imponibile = 5 } }
+            IMPONIBILI = new List<DOCIVA> { new DOCIVA { Imponibile = 17.1m, Imposta = 3.76m }, new DOCIVA { Imponibile = 5, Imposta = 0.5m } }
         };
 
         // Exports the document into an empty account and gives back what the account stored.
@@ -81,6 +81,18 @@ namespace PelmeRen.Tests
         {
             List<ALIQUOTE> aliquote = await ALIQUOTE.AliquoteFromFattureInClound(Conto("{iva:[{cod_iva:'0',descrizione_iva:'Iva 22',valore_iva:'22.00'},{cod_iva:'7',descrizione_iva:'Iva 4,5',valore_iva:'4.5'}]}"));
             Assert.Equal(new[] { "0 Iva 22 22", "7 Iva 4,5 4,5" }, aliquote.Select(a => $"{a.codice} {a.descrizione} {a.aliquota}"));
+        }
+
+        // The service writes amounts with "." whatever the device's culture.
+        [Fact]
+        public async Task ImportiDelServizioConCulturaAPunto()
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            ClientApiRequest client = Conto("{iva:[{cod_iva:'0',valore_iva:'22.00'}],prodotti:[{id:'5',nome:'A',prezzo_netto:'12.50',costo:'7.80',valore_iva:'22',note:''}]}");
+            List<ALIQUOTE> aliquote = await ALIQUOTE.AliquoteFromFattureInClound(client);
+            MAGART m = (await MAGART.MagartFromFattureInClound(client, "T1", aliquote)).Single();
+            SCADENZE s = (await Scadenze(Fattura("7", "'1'", $"{{metodo:'not',data_scadenza:'31/01/{Anno}',importo:40.5}}", Anno))).Single();
+            Assert.Equal((22.0, 12.5, 7.8, "0", 40.5, 109.8), (aliquote.Single().aliquota, m.Listino1, m.Listino9, m.CodiceIVA, s.ImportoScadenza, s.ImportoFattura));
         }
 
         [Fact]
@@ -164,8 +176,8 @@ namespace PelmeRen.Tests
         }
 
         [Theory]
-        [InlineData(0, "not 22,1 10/03/2026 ")]
-        [InlineData(20, "not 22,1 10/03/2026 |CASSA 20 10/03/2026 10/03/2026")]
+        [InlineData(0, "not 26,36 10/03/2026 ")]
+        [InlineData(20, "not 6,36 10/03/2026 |CASSA 20 10/03/2026 10/03/2026")]
         public async Task L1_PagamentiFatturaDaImponibiliDocivaConESenzaAcconto(int acconto, string pagamenti)
         {
             JToken doc = await Esporta(Documento("F", acconto: acconto));
