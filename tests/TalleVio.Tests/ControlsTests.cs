@@ -144,16 +144,17 @@ namespace TalleVio.Tests
             Assert.Equal("http://127.0.0.1/report", w.Url);
         }
 
-        // Thousands separators and two decimals under it-IT; text that is not a number stays as typed.
+        // Thousands separators and two decimals under it-IT, the cursor after the same digits; text that is not a number stays as typed.
         [Theory]
-        [InlineData("1234,5", "1.234,50")]
-        [InlineData("1.234.567,8", "1.234.567,80")]
-        [InlineData("abc", "abc")]
-        public void FormUtility_ThousandsFormatting(string typed, string expected)
+        [InlineData("1234,5", 2, "1.234,50", 3)]
+        [InlineData("1.234.567,8", 11, "1.234.567,80", 11)]
+        [InlineData("abc", 1, "abc", 1)]
+        public void FormUtility_ThousandsFormatting(string typed, int cursor, string expected, int expectedCursor)
         {
             var t = new EditText(Android.App.Application.Context) { Text = typed };
+            t.SetSelection(cursor);
             FormUtility.TextChageFormatDecimalNumberMigliaia(ref t);
-            Assert.Equal(expected, t.Text);
+            Assert.Equal((expected, expectedCursor), (t.Text, t.SelectionStart));
         }
     }
 }

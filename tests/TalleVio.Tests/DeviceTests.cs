@@ -97,14 +97,17 @@ namespace TalleVio.Tests
             Assert.Empty(AndroidHost.Activities);
         }
 
+        // Channel 1 first, then the service record (serial port on channel 2); the socket is closed once connected.
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void ConnectBluetooth_PairedDeviceOnly(bool paired)
+        [InlineData(true, 1)]
+        [InlineData(true, 2)]
+        [InlineData(false, 1)]
+        public void ConnectBluetooth_PairedDeviceOnly(bool paired, int channel)
         {
-            var dev = Dev(() => { if (paired) AndroidHost.PairedDevices.Add("00:11:22:AA:BB:CC"); });
+            var dev = Dev(() => { if (paired) AndroidHost.PairedDevices.Add("00:11:22:AA:BB:CC"); AndroidHost.SerialPortChannel = channel; });
             Assert.Equal(paired, dev.ConnectBluetooth("00:11:22:AA:BB:CC"));
             Assert.Equal(paired, AndroidHost.BluetoothConnections.Contains("00:11:22:AA:BB:CC"));
+            Assert.Equal(0, AndroidHost.OpenBluetoothSockets);
         }
     }
 }

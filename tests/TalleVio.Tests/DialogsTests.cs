@@ -171,11 +171,14 @@ namespace TalleVio.Tests
             Assert.Equal(new[] { DateTime.Parse(expDa).Date, DateTime.Parse(expA).Date }, r.Select(x => x.Date));
         }
 
-        [Fact]
-        public void DateRange_Cancel_GivesNull()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DateRange_CancelOrBack_GivesNull(bool back)
         {
             var t = svc.ShowDateBetween(null, null);
-            HostFixture.Shown().Press(DialogButtonType.Negative);
+            var d = HostFixture.Shown();
+            if (back) d.OnBackPressed(); else d.Press(DialogButtonType.Negative);
             Assert.Null(HostFixture.Wait(t));
         }
 
@@ -207,8 +210,10 @@ namespace TalleVio.Tests
             }
         }
 
-        [Fact]
-        public void UnlockBox_MailRequest_WithoutAutomatic()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void UnlockBox_MailRequest_WithoutAutomatic_ThenCancelOrBack(bool back)
         {
             var t = svc.ShowBoxPasswordSblocco("Richiedi il codice", "D01", "A1", "F1", "a@b.it", "Sblocco", "corpo", false, "", "pwd");
             var d = HostFixture.Shown();
@@ -218,7 +223,7 @@ namespace TalleVio.Tests
             var mail = AndroidHost.StartedIntents.Last();
             Assert.Equal((Intent.ActionSend, "message/rfc822", "Sblocco", "corpo"), (mail.Action, mail.Type, mail.GetStringExtra(Intent.ExtraSubject), mail.GetStringExtra(Intent.ExtraText)));
             Assert.Equal(new[] { "a@b.it" }, mail.GetStringArrayExtra(Intent.ExtraEmail));
-            d.Press(DialogButtonType.Negative);
+            if (back) d.OnBackPressed(); else d.Press(DialogButtonType.Negative);
             Assert.Null(HostFixture.Wait(t));
         }
     }

@@ -47,7 +47,7 @@ namespace TalleVio.Tests
             Assert.True(Directory.Exists(lic));
         }
 
-        // Directory.Move refuses an existing target: the copy fallback merges into it, and undoes itself when a file clashes.
+        // Directory.Move refuses an existing target: the copy fallback merges into it; when a file clashes it fails and both folders stay.
         [Theory]
         [InlineData(false, false)]
         [InlineData(true, false)]
@@ -64,7 +64,7 @@ namespace TalleVio.Tests
             if (clash)
             {
                 Assert.Throws<Exception>(() => files.DirectoryMove(from, to));
-                Assert.False(files.DirectoryExist(to));
+                Assert.Equal("old", File.ReadAllText(Path.Combine(to, "f.txt")));
                 Assert.True(files.FileExist(Path.Combine(from, "sub", "g.txt")));
                 return;
             }

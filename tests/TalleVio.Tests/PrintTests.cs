@@ -51,14 +51,16 @@ namespace TalleVio.Tests
 
         // The spool file gets the printer header, the text in CRLF lines and four blank lines; the bridge app is started by class.
         [Theory]
-        [InlineData(true, "")]
-        [InlineData(false, "Errore durante la stampa diretta con DACOM --> Unable to find explicit activity")]
-        public void Dacom_SpoolFileAndBridgeApp(bool withActivity, string result)
+        [InlineData(true, "", 33)]
+        [InlineData(true, "", 23)]
+        [InlineData(false, "Errore durante la stampa diretta con DACOM --> Unable to find explicit activity", 33)]
+        public void Dacom_SpoolFileAndBridgeApp(bool withActivity, string result, int sdk)
         {
             const string pkg = "com.example.android.bluetoothchat";
+            AndroidHost.SdkInt = sdk;
             AndroidHost.Install(pkg, "1.0", withActivity ? new[] { pkg + ".BluetoothChat" } : new string[0]);
             Assert.StartsWith(result, svc.PrintFileWithDacom(file));
-            Assert.Equal("\u00FF\u001Bj\u0004\u00FF\u000Friga 1\r\nriga 2\r\n\r\n\r\n\r\n\r\n", File.ReadAllText(Path.Combine(AndroidHost.ExternalRoot, "Download", "stampa.dat"), Encoding.UTF8));
+            Assert.Equal("\u00FF\u001Bj\u0004\u00FF\u000Friga 1\r\nriga 2\r\n\r\n\r\n\r\n\r\n", File.ReadAllText(Path.Combine(AndroidHost.ExternalRoot, "Download", "stampa.dat"), Encoding.Latin1));
             Assert.Equal(withActivity ? pkg + ".BluetoothChat" : null, AndroidHost.StartedIntents.SingleOrDefault()?.ClassName);
         }
 

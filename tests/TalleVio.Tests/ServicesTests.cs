@@ -236,11 +236,11 @@ namespace TalleVio.Tests
         }
 
         [Fact]
-        public void InsertToImport_fails_only_on_transport_errors()
+        public void InsertToImport_fails_on_server_and_transport_errors()
         {
             IServiceGestionale g = Svc<IServiceGestionale>();
             string url = Url("rw", "DEV1/ARTICOLI.xml", "<ARTICOLI/>");
-            g.InsertToImport(url, "DEV9", "ORDINE", "<ORDINE/>");
+            Assert.Contains("Dispositivo sconosciuto: DEV9", Assert.ThrowsAny<Exception>(() => g.InsertToImport(url, "DEV9", "ORDINE", "<ORDINE/>")).Message);
             Assert.False(Directory.Exists(Path.Combine(root, "rw", "DEV9")));
             Exception e = Assert.ThrowsAny<Exception>(() => g.InsertToImport(new Uri(Path.Combine(root, "nessuno") + "/").AbsoluteUri, "DEV1", "ORDINE", "<ORDINE/>"));
             Assert.Contains("[ServizioZIReadWriteInterface.WriteXMLToImport]--> ", e.Message);

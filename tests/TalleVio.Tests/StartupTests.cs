@@ -50,6 +50,28 @@ namespace TalleVio.Tests
             Assert.True(AndroidHost.Started.OfType<SplashScreen>().Single().IsFinishing);
         }
 
+        // The camera, refused for good, is not needed to start: no dialog and no new request.
+        [Fact]
+        public void OptionalCameraRefused_StartsWithoutAskingAgain()
+        {
+            AndroidHost.Reset();
+            AndroidHost.AnswerPermissions = asked => asked.Select(p => p == P.Camera ? Permission.Denied : Permission.Granted).ToArray();
+            AndroidHost.Launch<SplashScreen>();
+            AndroidHost.RunMainLoop();
+
+            Assert.Null(AndroidHost.LastDialog);
+            Assert.Single(AndroidHost.PermissionRequests);
+            Assert.Single(AndroidHost.Activities.OfType<MainActivity>());
+        }
+
+        // A keyboard change with the orientation locked at launch reaches the base handler, as Android demands.
+        [Fact]
+        public void ConfigurationChange_CallsTheBaseHandler()
+        {
+            var main = HostFixture.Start();
+            AndroidHost.ChangeConfiguration(main, new Configuration { Orientation = AndroidHost.Orientation });
+        }
+
         // A request that comes back without answers (dismissed) leaves a permission missing: the app closes.
         [Fact]
         public void StillMissing_Closes()

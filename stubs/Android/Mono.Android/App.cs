@@ -26,6 +26,14 @@ namespace Android.App
     {
         public static Context Context => AndroidHost.App;
         public override Context ApplicationContext => this;
+        // Outside an activity Android wants NEW_TASK: below SDK 24, and from 28 unless the app targets 24 to 27.
+        public override void StartActivity(Intent intent)
+        {
+            int target = AppResources.Manifest.TargetSdk;
+            if (!intent.Flags.HasFlag(ActivityFlags.NewTask) && (AndroidHost.SdkInt < 24 || AndroidHost.SdkInt >= 28 && (target < 24 || target >= 28)))
+                throw new Util.AndroidRuntimeException("Calling startActivity() from outside of an Activity context requires the FLAG_ACTIVITY_NEW_TASK flag. Is this really what you want?");
+            base.StartActivity(intent);
+        }
     }
 
     public class Activity : ContextWrapper
@@ -39,7 +47,8 @@ namespace Android.App
         protected virtual void OnRestart() { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
-        public virtual void OnConfigurationChanged(Content.Res.Configuration newConfig) { }
+        bool calledBase;
+        public virtual void OnConfigurationChanged(Content.Res.Configuration newConfig) { calledBase = true; }
         public virtual void Finish()
         {
             if (IsFinishing) return;
@@ -51,6 +60,12 @@ namespace Android.App
         public void StartActivityForResult(Intent intent, int requestCode) => AndroidHost.StartForResult(this, intent, requestCode);
         internal void PerformCreate(Bundle b) { OnCreate(b); if (!IsFinishing) OnResume(); }
         internal void PerformResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
+        internal void PerformConfigurationChanged(Content.Res.Configuration config)
+        {
+            calledBase = false;
+            OnConfigurationChanged(config);
+            if (!calledBase) throw new Util.SuperNotCalledException("Activity " + GetType().FullName + " did not call through to super.onConfigurationChanged()");
+        }
     }
 
     public class Dialog : Java.Lang.Object, IDialogInterface

@@ -40,6 +40,8 @@ namespace Android.Host
         public static List<InstalledPackage> InstalledPackages { get; } = new List<InstalledPackage>();
         public static List<Account> Accounts { get; } = new List<Account>();
         public static HashSet<string> PairedDevices { get; } = new HashSet<string>();
+        // The RFCOMM channel of the paired devices' serial port service.
+        public static int SerialPortChannel { get; set; }
         public static HashSet<string> Granted { get; } = new HashSet<string>();
         // The user's answer to a permission request (the permissions asked -> one result each); null grants all.
         public static Func<string[], Permission[]> AnswerPermissions { get; set; }
@@ -54,6 +56,7 @@ namespace Android.Host
         public static List<Dialog> Dialogs { get; } = new List<Dialog>();
         public static Dialog LastDialog => Dialogs.LastOrDefault();
         public static List<string> BluetoothConnections { get; } = new List<string>();
+        public static int OpenBluetoothSockets { get; internal set; }
         public static bool SoftInputShown { get; set; }
         public static bool ProcessKilled { get; private set; }
         public static string ExternalRoot => Path.Combine(StorageRoot, "storage", "emulated", "0");
@@ -72,7 +75,7 @@ namespace Android.Host
             ScreenSize = ScreenLayout.SizeNormal; Orientation = Content.Res.Orientation.Portrait; Rotation = SurfaceOrientation.Rotation0;
             foreach (var l in new System.Collections.IList[] { InstalledPackages, Accounts, Activities, Started, StartedIntents, PermissionRequests, PendingResults, Dialogs, BluetoothConnections }) l.Clear();
             PairedDevices.Clear(); Granted.Clear(); lock (content) content.Clear();
-            AnswerPermissions = null; SoftInputShown = false; ProcessKilled = false;
+            AnswerPermissions = null; SoftInputShown = false; ProcessKilled = false; SerialPortChannel = 1; OpenBluetoothSockets = 0;
             AppResources.Clear();
             mainThread = System.Environment.CurrentManagedThreadId;
             App = new Application();
@@ -109,6 +112,8 @@ namespace Android.Host
 
         // Activities.
         public static void CallActivityOnCreate(Activity activity, Bundle icicle) => activity.PerformCreate(icicle);
+        // A configuration change that the activity handles itself (its ConfigurationChanges).
+        public static void ChangeConfiguration(Activity activity, Content.Res.Configuration config) => activity.PerformConfigurationChanged(config);
         public static T Launch<T>() where T : Activity => (T)Launch(typeof(T));
         public static Activity Launch(Type type)
         {

@@ -88,27 +88,35 @@ namespace Android.Bluetooth
     {
         internal BluetoothDevice(string address) { Address = address; }
         public string Address { get; }
-        public BluetoothSocket CreateInsecureRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket(this);
+        // Through the service record the channel is looked up (SDP); 0 stands for that lookup.
+        public BluetoothSocket CreateInsecureRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket(this, 0);
         // Hidden API, reached by the app through JNI by its Java name "createRfcommSocket".
-        internal BluetoothSocket CreateRfcommSocket(int channel) => new BluetoothSocket(this);
+        internal BluetoothSocket CreateRfcommSocket(int channel) => new BluetoothSocket(this, channel);
     }
 
     public class BluetoothSocket : Java.Lang.Object, IDisposable
     {
-        internal BluetoothSocket(BluetoothDevice device) { RemoteDevice = device; }
+        readonly int channel;
+        bool open;
+        internal BluetoothSocket(BluetoothDevice device, int channel) { RemoteDevice = device; this.channel = channel; }
         public BluetoothDevice RemoteDevice { get; }
         public void Connect()
         {
             if (AndroidHost.SdkInt >= 31) AndroidHost.Demand(Perm.BluetoothConnect, "connect");
-            if (!AndroidHost.PairedDevices.Contains(RemoteDevice.Address)) throw new Java.IO.IOException("read failed, socket might closed or timeout, read ret: -1");
+            if (!AndroidHost.PairedDevices.Contains(RemoteDevice.Address) || channel != 0 && channel != AndroidHost.SerialPortChannel)
+                throw new Java.IO.IOException("read failed, socket might closed or timeout, read ret: -1");
             AndroidHost.BluetoothConnections.Add(RemoteDevice.Address);
+            open = true; AndroidHost.OpenBluetoothSockets++;
         }
+        public void Close() { if (open) AndroidHost.OpenBluetoothSockets--; open = false; }
     }
 }
 
 namespace Android.Util
 {
     public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3 }
+    public class AndroidRuntimeException : Java.Lang.RuntimeException { public AndroidRuntimeException(string message) : base(message) { } }
+    public class SuperNotCalledException : AndroidRuntimeException { public SuperNotCalledException(string message) : base(message) { } }
 }
 
 namespace Android

@@ -59,6 +59,7 @@ namespace Android.Views
         public int Top { get; private set; }
         public int Right { get; private set; }
         public int Bottom { get; private set; }
+        public int Width => Right - Left;
         public IBinder WindowToken { get { var v = this; while (v.Parent != null) v = v.Parent; return v.AttachedToken; } }
         public event EventHandler Click;
         public event EventHandler<KeyEventArgs> KeyPress;

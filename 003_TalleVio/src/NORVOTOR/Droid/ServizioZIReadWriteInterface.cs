@@ -81,9 +81,10 @@ namespace NORVOTOR.Droid
                 input.CodiceDispositivo = Utente;
                 input.Tipo = Tipo;
                 input.XML_Content = XML_Content;
-                // Here errore is not checked: a server error yields whatever returnValue holds,
-                // and only transport or null failures throw.
-                return Servizio.InsertXML_ToImport(input).returnValue;
+                DataOutput_Bool output = Servizio.InsertXML_ToImport(input);
+                if (output.errore.Trim().Length > 0)
+                    throw new Exception(output.errore);
+                return output.returnValue;
             }
             catch (Exception ex)
             {

@@ -113,19 +113,15 @@ namespace TalleVio.Droid
                 if (formsMap.IsEnabled)
                 {
                     var cp = formsMap.CustomPins.FirstOrDefault(a => a.Selezionato);
-                    if (cp != null)
+                    foreach (var m in ListMarkerOptions)
                     {
-                        foreach (var m in ListMarkerOptions)
+                        if (cp != null && m.Position.Latitude == cp.Pin.Position.Latitude && m.Position.Longitude == cp.Pin.Position.Longitude)
                         {
-                            if (m.Position.Latitude == cp.Pin.Position.Latitude && m.Position.Longitude == cp.Pin.Position.Longitude)
-                            {
-                                m.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.MarkerSelect));
-                                continue;
-                            }
-
-                            m.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.Marker));
-
+                            m.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.MarkerSelect));
+                            continue;
                         }
+
+                        m.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.Marker));
 
                     }
 

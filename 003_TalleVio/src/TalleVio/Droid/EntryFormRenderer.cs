@@ -29,7 +29,7 @@ namespace TalleVio.Droid
         protected override void OnElementChanged(Xamarin.Forms.Platform.Android.ElementChangedEventArgs<Entry> e)
         {
             base.OnElementChanged(e);
-            if (Control != null)
+            if (Control != null && e.NewElement != null)
             {
                 Control.SetBackground(Context.GetDrawable(Resource.Drawable.cellsfondomult));
                 Control.SetTextColor(Context.GetColorStateList(Resource.Color.textcolor));
@@ -88,9 +88,8 @@ namespace TalleVio.Droid
             if ((v is EditText) && e.Action == MotionEventActions.Up)
             {
                 EditText editTxt = (EditText)v;
-                // Right is in parent coordinates while GetX is relative to the view, so this is
-                // measured against the view's position in its parent.
-                if (e.GetX() >= (editTxt.Right - editTxt.GetCompoundDrawables()[2].Bounds.Width()) - 30)
+                // GetX is relative to the view, so it is measured against the view's width.
+                if (e.GetX() >= (editTxt.Width - editTxt.GetCompoundDrawables()[2].Bounds.Width()) - 30)
                 {
                     // A null transformation means the text is currently shown, so the tap hides it
                     // again.

@@ -102,8 +102,8 @@ namespace TalleVio.Droid
 
         /// <summary>
         /// Rebuilds the list from scratch on each call, so a retry asks only for permissions still
-        /// denied. It must request a subset of what RequestCheckPermission tests, or startup can
-        /// loop.
+        /// denied. Only a refused permission that RequestCheckPermission tests leads to a retry, so
+        /// the others do not loop.
         /// </summary>
         void RichiediPermessi()
         {
@@ -154,7 +154,9 @@ namespace TalleVio.Droid
                 // 3 permissions asked gives requestCode 3 and indexes 0 to 2.
                 for (int i = 0; i < requestCode; i++)
                 {
-                    if (grantResults[i] != Android.Content.PM.Permission.Granted)
+                    // A refused permission that RequestCheckPermission does not need, such as the
+                    // camera, brings no dialog, so it is not asked again.
+                    if (grantResults[i] != Android.Content.PM.Permission.Granted && RequestCheckPermission())
                     {
                         AlertDialog.Builder builder = new AlertDialog.Builder(this);
                         builder.SetTitle("Avviso!!!");
@@ -282,14 +284,11 @@ namespace TalleVio.Droid
 
         /// <summary>
         /// Orientation and keyboard changes are handled here instead of restarting the activity.
-        /// The base handler runs only when the orientation differs from the one recorded at launch.
+        /// The base handler always runs, as Android requires.
         /// </summary>
         public override void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
         {
-            if (newConfig.Orientation != Orientazione)
-            {
-                base.OnConfigurationChanged(newConfig);
-            }
+            base.OnConfigurationChanged(newConfig);
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace TalleVio.Droid.AL
         /// <summary>
         /// Same clean-up as above, then reformats with thousand separators and two decimals. Input
         /// that cannot be converted under the current culture throws, and the text is left
-        /// unchanged.
+        /// unchanged. The cursor goes back after as many digits as there were before it.
         /// </summary>
         public static void TextChageFormatDecimalNumberMigliaia(ref EditText txt)
         {
@@ -54,6 +54,7 @@ namespace TalleVio.Droid.AL
             {
                 int nStartSelection = txt.SelectionStart;
                 string sVal = txt.Text;
+                int nCifre = sVal.Substring(0, nStartSelection).Count(char.IsDigit);
 
                 sVal = sVal.Replace(".", ",");
                 if (sVal.Count(ch => ch == ',') > 1)
@@ -62,13 +63,20 @@ namespace TalleVio.Droid.AL
                     sDecimal = sDecimal.Replace(",", "");
                     string sSoloDecimali = sVal.Substring(sVal.LastIndexOf(","));
                     sVal = sDecimal + sSoloDecimali;
-                    nStartSelection = nStartSelection - 1;
                 }
 
                 decimal nVal = System.Convert.ToDecimal(sVal);
                 sVal = ZI.GL.FormattazioneNumeri.FormatNumberDecimaliSeparatoreMigliaia(2, nVal);
 
                 txt.Text = sVal;
+
+                for (nStartSelection = 0; nCifre > 0 && nStartSelection < sVal.Length; nStartSelection++)
+                {
+                    if (char.IsDigit(sVal[nStartSelection]))
+                    {
+                        nCifre--;
+                    }
+                }
 
                 if (nStartSelection >= 0)
                 {

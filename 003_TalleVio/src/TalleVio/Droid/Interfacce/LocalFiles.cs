@@ -47,16 +47,21 @@ namespace TalleVio.Droid.Interfacce
             }
             catch
             {
+                // Only a copy that this move started is undone: a folder that was already there,
+                // or a complete copy whose source could not be deleted, stays.
+                bool esisteva = DirectoryExist(pathTo);
+                bool copiato = false;
                 try
                 {
                     DirectoryMoveRecursive(pathFrom, pathTo);
+                    copiato = true;
                     DirectoryDelete(pathFrom);
                 }
                 catch (Exception ex)
                 {
                     try
                     {
-                        if (DirectoryExist(pathTo))
+                        if (!esisteva && !copiato && DirectoryExist(pathTo))
                         {
                             DirectoryDelete(pathTo);
                         }
@@ -309,10 +314,16 @@ namespace TalleVio.Droid.Interfacce
             }
 
             Java.IO.FileOutputStream outs = new Java.IO.FileOutputStream(file);
-            outs.Write(stream.ToArray());
+            try
+            {
+                outs.Write(stream.ToArray());
 
-            outs.Flush();
-            outs.Close();
+                outs.Flush();
+            }
+            finally
+            {
+                outs.Close();
+            }
 
             if (file.Exists())
             {

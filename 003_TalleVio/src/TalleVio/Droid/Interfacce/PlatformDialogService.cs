@@ -777,10 +777,13 @@ namespace TalleVio.Droid.Interfacce
             Device.BeginInvokeOnMainThread(() =>
             {
                 dialog = builder.Show();
-                // This dialog sets no CancelEvent handler, so dismissing it by Back or an outside
-                // tap leaves the returned task pending.
+                // Dismissing it by Back or an outside tap returns null, like ANNULLA.
                 dialog.SetCanceledOnTouchOutside(true);
                 dialog.SetCancelable(true);
+                dialog.CancelEvent += delegate
+                {
+                    tcs.SetResult(null);
+                };
             });
 
 
@@ -924,6 +927,10 @@ namespace TalleVio.Droid.Interfacce
                 dialog = builder.Show();
                 dialog.SetCanceledOnTouchOutside(true);
                 dialog.SetCancelable(true);
+                dialog.CancelEvent += delegate
+                {
+                    tcs.SetResult(null);
+                };
             });
 
 

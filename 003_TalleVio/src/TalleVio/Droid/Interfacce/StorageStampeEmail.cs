@@ -173,10 +173,9 @@ namespace TalleVio.Droid.Interfacce
                     string[] vetCar = { "FF", "1B", "6A", "04", "FF", "0F" };
                     foreach (string car in vetCar)
                     {
-                        // Each char goes through the writer's default UTF-8 encoding, so values
-                        // above 0x7F become two bytes in the file.
-                        char cCar = (char)UInt16.Parse(car, NumberStyles.HexNumber);
-                        outputFile.Write(cCar);
+                        // Each value goes to the file as one byte, not through the writer's UTF-8
+                        // encoding, which would make two bytes of values above 0x7F.
+                        outputFile.BaseStream.WriteByte(Byte.Parse(car, NumberStyles.HexNumber));
                     }
                     using (StreamReader oStreamR = new System.IO.StreamReader(file))
                     {
@@ -205,6 +204,10 @@ namespace TalleVio.Droid.Interfacce
                 {
                     intent.SetFlags(Android.Content.ActivityFlags.NewTask | Android.Content.ActivityFlags.ClearTop);
                     intent.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
+                }
+                else
+                {
+                    intent.AddFlags(Android.Content.ActivityFlags.NewTask);
                 }
 
                 Android.App.Application.Context.ApplicationContext.StartActivity(intent);

@@ -169,6 +169,10 @@ namespace TalleVio.Droid.Interfacce
                     marketIntent.SetFlags(Android.Content.ActivityFlags.NewTask | Android.Content.ActivityFlags.ClearTop);
                     marketIntent.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
                 }
+                else
+                {
+                    marketIntent.AddFlags(Android.Content.ActivityFlags.NewTask);
+                }
                 Android.App.Application.Context.ApplicationContext.StartActivity(marketIntent);
                 await Task.Delay(500);
                 Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
@@ -189,7 +193,7 @@ namespace TalleVio.Droid.Interfacce
         }
 
         /// <summary>
-        /// Returns true once a connection is made; the socket is not kept or returned.
+        /// Returns true once a connection is made; the socket is then closed, not kept or returned.
         /// </summary>
         public bool ConnectBluetooth(string address)
         {
@@ -215,6 +219,7 @@ namespace TalleVio.Droid.Interfacce
                 var btSocket = Java.Lang.Object.GetObject<BluetoothSocket>(socketHandle, JniHandleOwnership.TransferLocalRef);
 
                 btSocket.Connect();
+                btSocket.Close();
                 return true;
 
             }
@@ -229,6 +234,7 @@ namespace TalleVio.Droid.Interfacce
                 BluetoothSocket socket = obDevice.CreateInsecureRfcommSocketToServiceRecord(Id_Servizio);
                 oAdapter.CancelDiscovery();
                 socket.Connect();
+                socket.Close();
 
                 return true;
             }
