@@ -14,7 +14,7 @@ namespace Android.OS
     public class Bundle : Java.Lang.Object { }
     public class FileUriExposedException : Java.Lang.RuntimeException { public FileUriExposedException(string message) : base(message) { } }
 
-    public enum BuildVersionCodes { Lollipop = 21, N = 24 }
+    public enum BuildVersionCodes { Lollipop = 21, M = 23, N = 24, S = 31, SV2 = 32 }
 
     public static class Build
     {

@@ -23,7 +23,7 @@ namespace TalleVio.Droid
             {
                 return;
             }
-            if ((int)global::Android.OS.Build.VERSION.SdkInt >= 24)
+            if (global::Android.OS.Build.VERSION.SdkInt >= global::Android.OS.BuildVersionCodes.N)
             {               
                 // Fixes the search bar height on API 24 and later.
                 Element.HeightRequest = 40;

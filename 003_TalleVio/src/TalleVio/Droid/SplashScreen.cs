@@ -65,14 +65,14 @@ namespace TalleVio.Droid
         /// </summary>
         bool RequestCheckPermission()
         {
-            if ((int)Android.OS.Build.VERSION.SdkInt < 23)
+            if (Android.OS.Build.VERSION.SdkInt < BuildVersionCodes.M)
             {
                 return false;
             }
 
             // Bluetooth scan and connect exist as runtime permissions only from API 31, so they
             // are checked only there.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 31)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.S)
             {
                 if (CheckSelfPermission(Android.Manifest.Permission.BluetoothScan) != Android.Content.PM.Permission.Granted)
                 {
@@ -91,7 +91,7 @@ namespace TalleVio.Droid
             // Storage write is checked only up to API 32. Camera and storage read are requested in
             // RichiediPermessi but not checked here, so refusing them alone does not block
             // startup.
-            if ((int)Android.OS.Build.VERSION.SdkInt <= 32)
+            if (Android.OS.Build.VERSION.SdkInt <= BuildVersionCodes.SV2)
             {
                 if (CheckSelfPermission(Android.Manifest.Permission.WriteExternalStorage) != Android.Content.PM.Permission.Granted) { return true; }
             }
@@ -108,7 +108,7 @@ namespace TalleVio.Droid
         void RichiediPermessi()
         {
             permission_list = new List<string>();
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 31)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.S)
             {
                 if (CheckSelfPermission(Android.Manifest.Permission.BluetoothScan) != Android.Content.PM.Permission.Granted)
                 {
@@ -127,7 +127,7 @@ namespace TalleVio.Droid
 
 
 
-            if ((int)Android.OS.Build.VERSION.SdkInt <= 32)
+            if (Android.OS.Build.VERSION.SdkInt <= BuildVersionCodes.SV2)
             {
                 if (CheckSelfPermission(Android.Manifest.Permission.ReadExternalStorage) != Android.Content.PM.Permission.Granted) { permission_list.Add(Android.Manifest.Permission.ReadExternalStorage); }
                 if (CheckSelfPermission(Android.Manifest.Permission.WriteExternalStorage) != Android.Content.PM.Permission.Granted) { permission_list.Add(Android.Manifest.Permission.WriteExternalStorage); }

@@ -327,7 +327,7 @@ namespace TalleVio.Droid.Interfacce
 
             if (file.Exists())
             {
-                var uri = (int)Build.VERSION.SdkInt >= 24 ? AndroidX.Core.Content.FileProvider.GetUriForFile(Android.App.Application.Context.ApplicationContext, "com.lc.zippyinfinity.fileprovider", file) : Uri.FromFile(file);
+                var uri = Build.VERSION.SdkInt >= BuildVersionCodes.N ? AndroidX.Core.Content.FileProvider.GetUriForFile(Android.App.Application.Context.ApplicationContext, "com.lc.zippyinfinity.fileprovider", file) : Uri.FromFile(file);
 
                 var extension = MimeTypeMap.GetFileExtensionFromUrl(Uri.FromFile(file).ToString());
 
@@ -336,7 +336,7 @@ namespace TalleVio.Droid.Interfacce
                 Intent intent = new Intent(Intent.ActionView);
                 intent.SetDataAndType(uri, mimeType);
 
-                if ((int)Build.VERSION.SdkInt >= 24) // Build.VERSION_CODES.N
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
                 {
                     intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
                     intent.AddFlags(ActivityFlags.GrantReadUriPermission);

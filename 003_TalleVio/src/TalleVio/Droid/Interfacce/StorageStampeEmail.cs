@@ -43,7 +43,7 @@ namespace TalleVio.Droid.Interfacce
                     mimType = "text/plain";
                 }
                 
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.N)
                 {
                     // The authority must match the provider declared in the manifest, or
                     // GetUriForFile throws and the silent catch swallows it.
@@ -109,7 +109,7 @@ namespace TalleVio.Droid.Interfacce
                 }
                 Java.IO.File oView = new Java.IO.File(file);
 
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.N)
                 {
                     Android.Net.Uri apkUri = AndroidX.Core.Content.FileProvider.GetUriForFile(Android.App.Application.Context.ApplicationContext, "com.lc.zippyinfinity.fileprovider", oView);
                     intent.SetDataAndType(apkUri, mimType);
@@ -200,7 +200,7 @@ namespace TalleVio.Droid.Interfacce
                 // The activity class is addressed by name inside the found package; if the class
                 // is absent, StartActivity throws and the error text is returned.
                 intent.SetClassName(pck.ApplicationInfo.PackageName, pck.ApplicationInfo.PackageName + ".BluetoothChat");
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.N)
                 {
                     intent.SetFlags(Android.Content.ActivityFlags.NewTask | Android.Content.ActivityFlags.ClearTop);
                     intent.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
@@ -232,7 +232,7 @@ namespace TalleVio.Droid.Interfacce
                 Java.IO.File oView = new Java.IO.File(FileAllegato);
                 Android.Net.Uri apkUri = AndroidX.Core.Content.FileProvider.GetUriForFile(Android.App.Application.Context.ApplicationContext, "com.lc.zippyinfinity.fileprovider", oView);
 
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.N)
                 {
                     email.SetFlags(Android.Content.ActivityFlags.NewTask | Android.Content.ActivityFlags.ClearTop);
                     email.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);

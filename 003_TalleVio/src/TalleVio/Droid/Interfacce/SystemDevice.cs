@@ -164,7 +164,7 @@ namespace TalleVio.Droid.Interfacce
             {
                 Android.Content.Intent marketIntent = new Android.Content.Intent(Android.Content.Intent.ActionView);
                 marketIntent.SetData(Android.Net.Uri.Parse("market://details?id=com.lc.zippyinfinity"));
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.N)
                 {
                     marketIntent.SetFlags(Android.Content.ActivityFlags.NewTask | Android.Content.ActivityFlags.ClearTop);
                     marketIntent.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
@@ -189,7 +189,7 @@ namespace TalleVio.Droid.Interfacce
         /// </summary>
         public bool NotUpdateFromStore()
         {
-            return (int)Android.OS.Build.VERSION.SdkInt < 23;
+            return Android.OS.Build.VERSION.SdkInt < BuildVersionCodes.M;
         }
 
         /// <summary>
