@@ -61,14 +61,14 @@ namespace PelmeRen.Tests
             $"{{id:'{id}',tipo:'fatture',data:'05/01/{anno}',numero:'{id}/AG',id_cliente:{cliente},lista_articoli:[{{quantita:2,prezzo_netto:50,sconto:10,cod_iva:0}}],lista_pagamenti:[{pagamenti}]}}";
 
         [Fact]
-        public async Task P1_ImportaClientiDelDispositivo()
+        public async Task ImportaClientiDelDispositivo()
         {
             List<ANAGRAFE> anagrafe = await ANAGRAFE.AnagrafeFromFattureInClound(Conto(Clienti), "T1");
             Assert.Equal(new[] { "1 00000200 Uno Milano", "3 00000300 Tre srl " }, anagrafe.Select(a => $"{a.uid_fatture_cloud} {a.CODICE} {a.Descrizione} {a.Localita}"));
         }
 
         [Fact]
-        public async Task P2_ImportaProdotti()
+        public async Task ImportaProdotti()
         {
             ClientApiRequest client = Conto("{iva:[{cod_iva:'0',valore_iva:'22.00'},{cod_iva:'1',valore_iva:'10.00'}],prodotti:[{id:'5',cod:'A1',nome:'',desc:'Caffe',"
                 + "prezzo_netto:'12.50',costo:'7.80',valore_iva:'10',um:'KG',categoria:'BAR',note:'[Listino2]11,9\\n[UnitaMisura2]CT'}]}");
@@ -77,7 +77,7 @@ namespace PelmeRen.Tests
         }
 
         [Fact]
-        public async Task P3_ImportaAliquote()
+        public async Task ImportaAliquote()
         {
             List<ALIQUOTE> aliquote = await ALIQUOTE.AliquoteFromFattureInClound(Conto("{iva:[{cod_iva:'0',descrizione_iva:'Iva 22',valore_iva:'22.00'},{cod_iva:'7',descrizione_iva:'Iva 4,5',valore_iva:'4.5'}]}"));
             Assert.Equal(new[] { "0 Iva 22 22", "7 Iva 4,5 4,5" }, aliquote.Select(a => $"{a.codice} {a.descrizione} {a.aliquota}"));
@@ -96,14 +96,14 @@ namespace PelmeRen.Tests
         }
 
         [Fact]
-        public async Task P4_ImportaPagamentiContantiPerPrimi()
+        public async Task ImportaPagamentiContantiPerPrimi()
         {
             List<PAGAMENT> pagamenti = await PAGAMENT.PagamentFromFattureInClound(Conto("{pagamenti:[{nome_metodo:'BB30',desc1:'Bonifico 30 gg'}]}"));
             Assert.Equal(new[] { "0 Contanti", "BB30 Bonifico 30 gg" }, pagamenti.Select(p => p.CODICE + " " + p.Descrizione));
         }
 
         [Fact]
-        public async Task P5_ImportaScadenzeAperte()
+        public async Task ImportaScadenzeAperte()
         {
             SCADENZE s = (await Scadenze(Fattura("7", "'1'", $"{{metodo:'not',data_scadenza:'28/02/{Anno}',importo:40.5}},{{metodo:'not',data_scadenza:'31/01/{Anno}',importo:50}},"
                 + $"{{metodo:'CASSA',data_scadenza:'05/01/{Anno}',importo:19.3}}", Anno))).Single();
@@ -111,7 +111,7 @@ namespace PelmeRen.Tests
         }
 
         [Fact]
-        public async Task P6_TabelleFisse()
+        public async Task TabelleFisse()
         {
             ClientApiRequest client = Conto("{}");
             Assert.Equal("C Contante", (await TIPI_PAGAMENTO.Tipi_pagamentoFromFattureInClound(client)).Select(t => t.TipoPagamento + " " + t.Descrizione).Single());
@@ -120,7 +120,7 @@ namespace PelmeRen.Tests
         }
 
         [Fact]
-        public async Task P7_EsportaDocumentoArrivatoInXml()
+        public async Task EsportaDocumentoArrivatoInXml()
         {
             DataContractSerializer xml = new DataContractSerializer(typeof(DOCUMENTOEXPORT));
             MemoryStream stream = new MemoryStream();
@@ -178,7 +178,7 @@ namespace PelmeRen.Tests
         [Theory]
         [InlineData(0, "not 26,36 10/03/2026 ")]
         [InlineData(20, "not 6,36 10/03/2026 |CASSA 20 10/03/2026 10/03/2026")]
-        public async Task L1_PagamentiFatturaDaImponibiliDocivaConESenzaAcconto(int acconto, string pagamenti)
+        public async Task PagamentiFatturaDaImponibiliDocivaConESenzaAcconto(int acconto, string pagamenti)
         {
             JToken doc = await Esporta(Documento("F", acconto: acconto));
             Assert.Equal(pagamenti, string.Join("|", doc["lista_pagamenti"].Select(p => $"{p["metodo"]} {(double)p["importo"]} {p["data_scadenza"]} {p["data_saldo"]}")));

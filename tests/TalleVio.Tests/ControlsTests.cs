@@ -16,7 +16,7 @@ using Xunit;
 
 namespace TalleVio.Tests
 {
-    // T11: the app's controls through the renderers that Forms.Init registered, created as Forms does on the host.
+    // The app's controls through the renderers that Forms.Init registered, created as Forms does on the host.
     public class ControlsTests
     {
         static T Render<T>(VisualElement element, Action configure = null) where T : IVisualElementRenderer

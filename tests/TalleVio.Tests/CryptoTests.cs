@@ -5,7 +5,7 @@ using Xunit;
 
 namespace TalleVio.Tests
 {
-    // T7: TripleDES (CBC, PKCS7, UTF-8 key and IV) through CriptoSystem as DependencyService returns it.
+    // TripleDES (CBC, PKCS7, UTF-8 key and IV) through CriptoSystem as DependencyService returns it.
     public class CryptoTests
     {
         const string Key = "k3y-0f-twenty-four-chars", IV = "iv-8byte";

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace TalleVio.Tests
 {
-    // T8-T9: the reflection helper and SystemDevice as DependencyService returns them, on a configured device.
+    // The reflection helper and SystemDevice as DependencyService returns them, on a configured device.
     public class DeviceTests : IDisposable
     {
         ISystemDevice Dev(Action configure = null) { HostFixture.Start(configure); return DependencyService.Get<ISystemDevice>(); }

@@ -16,7 +16,7 @@ using AlertDialog = Android.App.AlertDialog;
 
 namespace TalleVio.Tests
 {
-    // T2-T4: the dialogs of PlatformDialogService, reached as the shared code does, through DependencyService.
+    // The dialogs of PlatformDialogService, reached as the shared code does, through DependencyService.
     public class DialogsTests
     {
         readonly IDialogService svc;
@@ -182,7 +182,7 @@ namespace TalleVio.Tests
             Assert.Null(HostFixture.Wait(t));
         }
 
-        // T4: the unlock box asks the unlock service (ZI_Cross) or sends a mail.
+        // The unlock box asks the unlock service (ZI_Cross) or sends a mail.
         [Theory]
         [InlineData("D01", true)]
         [InlineData("D99", false)]

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TalleVio.Tests
 {
-    // T5-T6: LocalFiles as the shared code reaches it, through DependencyService, on the host's storage.
+    // LocalFiles as the shared code reaches it, through DependencyService, on the host's storage.
     public class FilesTests : IDisposable
     {
         readonly ILocalFiles files;
@@ -99,7 +99,7 @@ namespace TalleVio.Tests
             Assert.Equal(new[] { "però", "città" }, files.FileReadAllLine(f, enc));
         }
 
-        // T6: from SDK 24 the viewer gets the FileProvider content URI (a file:// URI may not leave the app), before it the file:// URI.
+        // From SDK 24 the viewer gets the FileProvider content URI (a file:// URI may not leave the app), before it the file:// URI.
         [Theory]
         [InlineData(33, "content")]
         [InlineData(23, "file")]

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TalleVio.Tests
 {
-    // T10: print and mail hand-off of StorageStampeEmail, and the Zebra link, as DependencyService returns them.
+    // Print and mail hand-off of StorageStampeEmail, and the Zebra link, as DependencyService returns them.
     public class PrintTests
     {
         const string Authority = "content://com.lc.zippyinfinity.fileprovider/external/";

@@ -10,7 +10,7 @@ using Xunit;
 namespace TalleVio.Tests
 {
     /// <summary>
-    /// T12-T20: the remote services through the Droid Service* classes, on the stand-ins in
+    /// The remote services through the Droid Service* classes, on the stand-ins in
     /// stubs/WebServices (data folders built here) and stubs/GooglePlaces.
     /// </summary>
     public class ServicesTests : IDisposable
@@ -56,7 +56,7 @@ namespace TalleVio.Tests
         }
 
         [Fact]
-        public void T12_licence_server_refuses_the_key()
+        public void Licence_server_refuses_the_key()
         {
             Exception e = Assert.ThrowsAny<Exception>(() => Svc<IService>().KeyVers(Url("key"), "TalleVio", "LIC-1", "imei-1", "2.4.1", "note"));
             Assert.Contains("[KeyVers]:", e.Message);
@@ -75,7 +75,7 @@ namespace TalleVio.Tests
         }
 
         [Fact]
-        public void T13_account_utilities()
+        public void Account_utilities()
         {
             IService s = Svc<IService>();
             string url = Url("key", "versioni/TalleVio.txt", "2.4.1\n",
@@ -116,7 +116,7 @@ namespace TalleVio.Tests
         }
 
         [Fact]
-        public void T14_configuration_downloads()
+        public void Configuration_downloads()
         {
             IService s = Svc<IService>();
             string url = Url("config",
@@ -150,7 +150,7 @@ namespace TalleVio.Tests
         }
 
         [Fact]
-        public void T15_demo_companies()
+        public void Demo_companies()
         {
             IService s = Svc<IService>();
             string url = Url("zs", "demo/ditte.xml", "<DITTE><DITTA>DEMO1</DITTA></DITTE>", "demo/DEMO1/dati.zip", "DATI", "demo/DEMO1/immagini.zip", "IMG");
@@ -160,7 +160,7 @@ namespace TalleVio.Tests
         }
 
         [Fact]
-        public void T16_xml_configurations()
+        public void Xml_configurations()
         {
             string url = Url("zs", "ditte/D01/QuerySchede.xml", "<Q/>", "ditte/D01/mario/ConfAnagrafe.xml", "<A/>",
                              "ditte/D01/mario/ConfVisite.xml", "<V/>", "ditte/D01/mario/ConfigurazioneSchede.xml", "<S/>");
@@ -171,7 +171,7 @@ namespace TalleVio.Tests
         }
 
         [Fact]
-        public void T17_print_templates()
+        public void Print_templates()
         {
             IServiceStampe s = Svc<IServiceStampe>();
             string url = Url("zs", "stampe/MODULI.xml", "<M/>", "stampe/REPORT.xml", "<R/>", "stampe/ARCHIVI.xml", "<A/>", "stampe/REPORT_ARCHIVI.xml", "<RA/>",
@@ -194,7 +194,7 @@ namespace TalleVio.Tests
         }
 
         [Fact]
-        public async Task T18_geolocation()
+        public async Task Geolocation()
         {
             IServiceGeolocStore g = Svc<IServiceGeolocStore>();
             string url = Url("zs");
@@ -215,7 +215,7 @@ namespace TalleVio.Tests
         }
 
         [Fact]
-        public void T19_monitor_export_returns_server_time()
+        public void Monitor_export_returns_server_time()
         {
             string url = Url("zs");
             DateTime prima = DateTime.Now;
@@ -225,7 +225,7 @@ namespace TalleVio.Tests
         }
 
         [Fact]
-        public void T20_erp_data_exchange()
+        public void Erp_data_exchange()
         {
             IServiceGestionale g = Svc<IServiceGestionale>();
             string url = Url("rw", "DEV1/ARTICOLI.xml", "<ARTICOLI/>", "DEV1/picking/12/RIGHE.xml", "<RIGHE/>");

@@ -11,7 +11,7 @@ using P = Android.Manifest.Permission;
 
 namespace TalleVio.Tests
 {
-    // T1: the permission gate of SplashScreen, then MainActivity loads the Forms app.
+    // The permission gate of SplashScreen, then MainActivity loads the Forms app.
     public class StartupTests
     {
         [Theory]
