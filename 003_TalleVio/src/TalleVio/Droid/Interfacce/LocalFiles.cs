@@ -349,16 +349,12 @@ namespace TalleVio.Droid.Interfacce
 
         public async Task<RETURN_CODE> SelectFolderAndSaveFile(string filename, MemoryStream stream, string Title = null)
         {
-            RETURN_CODE result;
-            result = await SelectFolderSaveFile(filename, stream, Title);
-            return result;
+            return await SelectFolderSaveFile(filename, stream, Title);
         }
 
         public async Task<RETURN_CODE> SelectFileBackup(string Title = null)
         {
-            RETURN_CODE result;
-            result = await SelectFileBackupZip(Title);
-            return result;
+            return await SelectFileBackupZip(Title);
         }
 
         private Task<RETURN_CODE> SelectFolderSaveFile(string filename, MemoryStream stream, string Title)

@@ -145,14 +145,12 @@ namespace TalleVio.Droid.Interfacce
 
         public async Task<string> ShowStringInput(string Titolo, string Value)
         {
-            var ret = await DialogStringInput(Titolo, Value);
-            return ret;
+            return await DialogStringInput(Titolo, Value);
         } 
         
         public async Task<GENERICO_DECIMAL_STRING> ShowQuantitaLottoInput(string Titolo, decimal Quantita, string Lotto)
         {
-            var ret = await QuantitaLottoInput(Titolo, Quantita, Lotto);
-            return ret;
+            return await QuantitaLottoInput(Titolo, Quantita, Lotto);
         }
         
         public async Task<string> ShowBoxPasswordSblocco(string testo_richiesta, string codice_ditta, string codice_agente, string codice_funzione, string email_destinatari, 
@@ -167,8 +165,7 @@ namespace TalleVio.Droid.Interfacce
 
         public async Task<List<DateTime>> ShowDateBetween(DateTime? DataDaDefault, DateTime? DataADefault)
         {
-            var ret = await DateBetween(DataDaDefault, DataADefault);
-            return ret;
+            return await DateBetween(DataDaDefault, DataADefault);
         }
 
 

@@ -18,9 +18,7 @@ namespace TalleVio.Droid.Interfacce
         /// </summary>
         public MethodInfo GetMethodInfo(Type type, string methodName)
         {
-            MethodInfo method = type.GetMethod(methodName);
-
-            return method;
+            return type.GetMethod(methodName);
         }
 
         /// <summary>
@@ -29,9 +27,7 @@ namespace TalleVio.Droid.Interfacce
         /// </summary>
         public PropertyInfo GetPropertyInfo(Type type, string propertyName)
         {
-            PropertyInfo property = type.GetProperty(propertyName);
-
-            return property;
+            return type.GetProperty(propertyName);
         }
     }
 }
