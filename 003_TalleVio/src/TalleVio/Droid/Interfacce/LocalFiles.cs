@@ -342,7 +342,7 @@ namespace TalleVio.Droid.Interfacce
                     intent.AddFlags(ActivityFlags.GrantReadUriPermission);
                 }
 
-                var activity = MainActivity.Instance as Context;
+                var activity = MainActivity.Instance;
                 activity.StartActivity(Intent.CreateChooser(intent, "Scegli App"));
             }
         }
