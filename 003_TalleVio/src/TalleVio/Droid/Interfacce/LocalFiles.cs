@@ -304,9 +304,9 @@ namespace TalleVio.Droid.Interfacce
                 filepath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             }
 
-            Java.IO.File file2 = new Java.IO.File(filepath + "/export-zippy-infinity");
-            file2.Mkdir();
-            Java.IO.File file = new Java.IO.File(file2, filename);
+            Java.IO.File exportDirectory = new Java.IO.File(filepath + "/export-zippy-infinity");
+            exportDirectory.Mkdir();
+            Java.IO.File file = new Java.IO.File(exportDirectory, filename);
 
             if (file.Exists())
             {
