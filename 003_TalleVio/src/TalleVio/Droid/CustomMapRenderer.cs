@@ -55,7 +55,6 @@ namespace TalleVio.Droid
 
                 if (cp != null)
                 {
-                    string id = cp?.Id;
                     LatLng latLng = new LatLng(cp.Pin.Position.Latitude, cp.Pin.Position.Longitude);
                     float zoomValue = NativeMap.CameraPosition.Zoom;
                     NativeMap.AnimateCamera(CameraUpdateFactory.NewLatLngZoom(latLng, zoomValue));

@@ -47,7 +47,6 @@ namespace TalleVio.Droid
         void Xamarin.Forms.Platform.Android.IPickerRenderer.OnClick()
         {
             Picker view = base.Element;
-            Context context = Android.App.Application.Context.ApplicationContext;
 
             builder = new AlertDialog.Builder(Context, Resource.Style.DialogTheme);
             builder.SetTitle(view.Title ?? "");
