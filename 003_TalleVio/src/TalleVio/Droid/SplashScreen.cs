@@ -140,7 +140,7 @@ namespace TalleVio.Droid
             {
                 // The request code is the number of permissions asked; the result handler uses it
                 // as its loop bound.
-                RequestPermissions(permission_list.ToArray(), permission_list.ToArray().Length);
+                RequestPermissions(permission_list.ToArray(), permission_list.Count);
             }
         }
 
