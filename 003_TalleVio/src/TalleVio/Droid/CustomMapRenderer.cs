@@ -21,7 +21,7 @@ namespace TalleVio.Droid
     {
         private List<CustomPin> customPins;
 
-        private List<Marker> ListMarkerOptions = new List<Marker>();
+        private List<Marker> ListMarkers = new List<Marker>();
         public CustomMapRenderer(Context context) : base(context)
         {
             AutoPackage = false;
@@ -78,7 +78,7 @@ namespace TalleVio.Droid
                 if (formsMap.IsVisible && NativeMap != null)
                 {
                     NativeMap.Clear();
-                    ListMarkerOptions = new List<Marker>();
+                    ListMarkers = new List<Marker>();
 
                     customPins = formsMap.CustomPins;
                     foreach (var p in customPins)
@@ -97,7 +97,7 @@ namespace TalleVio.Droid
                             marker.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.Marker));
                         }
 
-                        ListMarkerOptions.Add(NativeMap.AddMarker(marker));
+                        ListMarkers.Add(NativeMap.AddMarker(marker));
                     }
 
                 }
@@ -112,7 +112,7 @@ namespace TalleVio.Droid
                 if (formsMap.IsEnabled)
                 {
                     var cp = formsMap.CustomPins.FirstOrDefault(a => a.Selezionato);
-                    foreach (var m in ListMarkerOptions)
+                    foreach (var m in ListMarkers)
                     {
                         if (cp != null && m.Position.Latitude == cp.Pin.Position.Latitude && m.Position.Longitude == cp.Pin.Position.Longitude)
                         {
