@@ -69,9 +69,9 @@ namespace TalleVio.Droid
             if (inTextChange)
                 return;
             inTextChange = true;
-            var a1 = (EditText)sender;
+            var editText = (EditText)sender;
 
-            FormUtility.TextChageFormatDecimalNumber(ref a1);
+            FormUtility.TextChageFormatDecimalNumber(ref editText);
             inTextChange = false;
 
         }
