@@ -39,10 +39,10 @@ namespace TalleVio.Droid.AL
             get
             {
                 Android.Content.Context context = Android.App.Application.Context.ApplicationContext;
-                int isXlarge = Convert.ToInt32(Android.Content.Res.ScreenLayout.SizeXlarge);
-                int isLarge = Convert.ToInt32(Android.Content.Res.ScreenLayout.SizeLarge);
-                bool xlarge = context.Resources.Configuration.IsLayoutSizeAtLeast(isXlarge);
-                bool large = context.Resources.Configuration.IsLayoutSizeAtLeast(isLarge);
+                int sizeXlarge = Convert.ToInt32(Android.Content.Res.ScreenLayout.SizeXlarge);
+                int sizeLarge = Convert.ToInt32(Android.Content.Res.ScreenLayout.SizeLarge);
+                bool xlarge = context.Resources.Configuration.IsLayoutSizeAtLeast(sizeXlarge);
+                bool large = context.Resources.Configuration.IsLayoutSizeAtLeast(sizeLarge);
 
                 if (xlarge)
                 {
