@@ -29,7 +29,7 @@ namespace TalleVio.Start
             for (int i = 0; i < 5 && AndroidHost.RunMainLoop() && AndroidHost.LastDialog is AlertDialog d && d.IsShowing; i++)
             {
                 Console.WriteLine($"dialog: {d.Title} - {d.FindViewById<Android.Widget.TextView>(Android.Resource.Id.Message)?.Text} -> OK");
-                d.GetButton(-1).PerformClick();
+                d.GetButton((int)Android.Content.DialogButtonType.Positive).PerformClick();
             }
             foreach (var p in AndroidHost.PermissionRequests) Console.WriteLine("permissions asked: " + string.Join(", ", p));
             foreach (var a in AndroidHost.Started) Console.WriteLine($"activity: {a.GetType().FullName}{(a.IsFinishing ? " (finished)" : "")}");
