@@ -85,24 +85,24 @@ namespace PelmeRen
             NuovoDocumento.indirizzo_citta = ZI_XML_Document.INTESTAZIONE.Localita;
             NuovoDocumento.indirizzo_provincia = ZI_XML_Document.INTESTAZIONE.Provincia;
 
-            foreach (RIGA A in ZI_XML_Document.RIGHE)
+            foreach (RIGA riga in ZI_XML_Document.RIGHE)
             {
-                DocNuovoArticolo RIGA = new DocNuovoArticolo
+                DocNuovoArticolo ARTICOLO = new DocNuovoArticolo
                 {
-                    id = A.uid_fatture_cloud,
-                    codice = A.CodiceArticolo,
-                    descrizione = A.Descrizione,
-                    quantita = Convert.ToDouble(A.Quantita),
-                    sconto = ZItoCloud.CalcolaSconti(A.Sconti, true),
-                    nome = !string.IsNullOrEmpty(A.Lotto) ? "Lotto: " + A.Lotto + " " : A.NoteRiga ?? "",
-                    prezzo_lordo = Convert.ToDouble((ZI_XML_Document.TESTATA.TipoDocumento!= "F" ? ZItoCloud.GetCalcolaPrezzoRigaRound(A.PrezzoUnitario, (decimal)ZItoCloud.CalcolaSconti(A.Sconti, true)) : A.PrezzoUnitario)),
-                    prezzo_netto = Convert.ToDouble((ZI_XML_Document.TESTATA.TipoDocumento != "F" ? ZItoCloud.GetCalcolaPrezzoRigaRound(A.PrezzoUnitario, (decimal)ZItoCloud.CalcolaSconti(A.Sconti, true)) : A.PrezzoUnitario)),
-                    ordine = A.NumeroRiga,
-                    cod_iva = Convert.ToDouble(A.CodiceIVA),
+                    id = riga.uid_fatture_cloud,
+                    codice = riga.CodiceArticolo,
+                    descrizione = riga.Descrizione,
+                    quantita = Convert.ToDouble(riga.Quantita),
+                    sconto = ZItoCloud.CalcolaSconti(riga.Sconti, true),
+                    nome = !string.IsNullOrEmpty(riga.Lotto) ? "Lotto: " + riga.Lotto + " " : riga.NoteRiga ?? "",
+                    prezzo_lordo = Convert.ToDouble((ZI_XML_Document.TESTATA.TipoDocumento!= "F" ? ZItoCloud.GetCalcolaPrezzoRigaRound(riga.PrezzoUnitario, (decimal)ZItoCloud.CalcolaSconti(riga.Sconti, true)) : riga.PrezzoUnitario)),
+                    prezzo_netto = Convert.ToDouble((ZI_XML_Document.TESTATA.TipoDocumento != "F" ? ZItoCloud.GetCalcolaPrezzoRigaRound(riga.PrezzoUnitario, (decimal)ZItoCloud.CalcolaSconti(riga.Sconti, true)) : riga.PrezzoUnitario)),
+                    ordine = riga.NumeroRiga,
+                    cod_iva = Convert.ToDouble(riga.CodiceIVA),
                     magazzino = (ZI_XML_Document.TESTATA.TipoDocumento == "F" || ZI_XML_Document.TESTATA.TipoDocumento == "B") ? true : false,
                 };
 
-                NuovoDocumento.lista_articoli.Add(RIGA);
+                NuovoDocumento.lista_articoli.Add(ARTICOLO);
 
             }
 

@@ -65,36 +65,36 @@ namespace PelmeRen
                 MAG = MAG.Where(a => a.note.Split('\r', '\n').Contains("[DISPOSITIVO]" + CodiceDispositivo)).ToList();
             };
 
-            foreach (ProdottoLista A in MAG)
+            foreach (ProdottoLista PRODOTTO in MAG)
             {
-                MAGART MAGART_NEW = MAGART.MagartFromNote(A.note);
+                MAGART MAGART_NEW = MAGART.MagartFromNote(PRODOTTO.note);
 
-                MAGART_NEW.uid_fatture_cloud = A.id;
-                MAGART_NEW.CODICE = MAGART_NEW.CODICE == null ? A.cod : MAGART_NEW.CODICE;
+                MAGART_NEW.uid_fatture_cloud = PRODOTTO.id;
+                MAGART_NEW.CODICE = MAGART_NEW.CODICE == null ? PRODOTTO.cod : MAGART_NEW.CODICE;
                 // Description falls back to the product name, or to its description when the name
                 // is empty.
-                MAGART_NEW.Descrizione = MAGART_NEW.Descrizione == null ? A.nome == "" ? A.desc : A.nome : MAGART_NEW.Descrizione;
+                MAGART_NEW.Descrizione = MAGART_NEW.Descrizione == null ? PRODOTTO.nome == "" ? PRODOTTO.desc : PRODOTTO.nome : MAGART_NEW.Descrizione;
                 // The net price always overwrites any Listino1 read from the notes; a null price
                 // becomes 0.
-                MAGART_NEW.Listino1 = Convert.ToDouble(A.prezzo_netto == null ? "0" : A.prezzo_netto, CultureInfo.InvariantCulture);
+                MAGART_NEW.Listino1 = Convert.ToDouble(PRODOTTO.prezzo_netto == null ? "0" : PRODOTTO.prezzo_netto, CultureInfo.InvariantCulture);
                 // The cost is used only when the notes gave no Listino9 or gave zero.
-                MAGART_NEW.Listino9 = MAGART_NEW.Listino9 == 0 ? Convert.ToDouble(A.costo, CultureInfo.InvariantCulture) : MAGART_NEW.Listino9; ;
+                MAGART_NEW.Listino9 = MAGART_NEW.Listino9 == 0 ? Convert.ToDouble(PRODOTTO.costo, CultureInfo.InvariantCulture) : MAGART_NEW.Listino9; ;
                 try
                 {
                     // Matches the product rate to the first rate with an equal value; when none
                     // matches, the null result throws and the code stays unset.
-                    MAGART_NEW.CodiceIVA = ListAliquote.FirstOrDefault(f => f.aliquota == Convert.ToDouble(A.valore_iva, CultureInfo.InvariantCulture)).codice;
+                    MAGART_NEW.CodiceIVA = ListAliquote.FirstOrDefault(f => f.aliquota == Convert.ToDouble(PRODOTTO.valore_iva, CultureInfo.InvariantCulture)).codice;
                 }
                 catch
                 {
 
                 }
                 // The single unit of measure seeds every unit field the notes did not set.
-                MAGART_NEW.UnitaMisura = MAGART_NEW.UnitaMisura == null ? A.um : MAGART_NEW.UnitaMisura;
-                MAGART_NEW.UnitaMisura1 = MAGART_NEW.UnitaMisura1 == null ? A.um : MAGART_NEW.UnitaMisura1;
-                MAGART_NEW.UnitaMisura2 = MAGART_NEW.UnitaMisura2 == null ? A.um : MAGART_NEW.UnitaMisura2;
-                MAGART_NEW.UnitaMisura3 = MAGART_NEW.UnitaMisura3 == null ? A.um : MAGART_NEW.UnitaMisura3;
-                MAGART_NEW.GruppoMagazzino = MAGART_NEW.GruppoMagazzino == null ? A.categoria : MAGART_NEW.GruppoMagazzino;
+                MAGART_NEW.UnitaMisura = MAGART_NEW.UnitaMisura == null ? PRODOTTO.um : MAGART_NEW.UnitaMisura;
+                MAGART_NEW.UnitaMisura1 = MAGART_NEW.UnitaMisura1 == null ? PRODOTTO.um : MAGART_NEW.UnitaMisura1;
+                MAGART_NEW.UnitaMisura2 = MAGART_NEW.UnitaMisura2 == null ? PRODOTTO.um : MAGART_NEW.UnitaMisura2;
+                MAGART_NEW.UnitaMisura3 = MAGART_NEW.UnitaMisura3 == null ? PRODOTTO.um : MAGART_NEW.UnitaMisura3;
+                MAGART_NEW.GruppoMagazzino = MAGART_NEW.GruppoMagazzino == null ? PRODOTTO.categoria : MAGART_NEW.GruppoMagazzino;
 
 
                 LIST_MAGART.Add(MAGART_NEW);
