@@ -27,9 +27,9 @@ namespace PelmeRen
 
             LIST_PAGAMENT.Add(PAG_NEW);
 
-            List<PagamentoLista> PAGAMENT = await clientApiRequest.PostPagamentiLista();
+            List<PagamentoLista> WS_PAGAMENT = await clientApiRequest.PostPagamentiLista();
 
-            foreach (PagamentoLista  P in PAGAMENT)
+            foreach (PagamentoLista  P in WS_PAGAMENT)
             {
 
                 PAG_NEW = new PAGAMENT

@@ -26,15 +26,15 @@ namespace PelmeRen
         {
             List<SCADENZE> LIST_SCADENZE = new List<SCADENZE>();
             List<DocumentoLista> LISTDOC = (await clientApiRequest.PostDocumentiLista(tipo_documento: requestTipoDocumento.fatture, anno: DateTime.Today.Year)).Where(a => a.prossima_scadenza != "00/00/0000" && a.id_cliente != null).ToList();
-            foreach (DocumentoLista List in LISTDOC)
+            foreach (DocumentoLista DOC in LISTDOC)
             {
                 SCADENZE SC = new SCADENZE
                 {
-                    ID = Convert.ToDouble(List.id),
-                    DataDocumento = Convert.ToDateTime(List.data),
-                    NumeroDocumento = List.numero,
-                    CodiceCliente = ListAnagrafe.FirstOrDefault(f => f.uid_fatture_cloud == List.id_cliente).CODICE,
-                    ImportoFattura = Convert.ToDouble(List.importo_totale, CultureInfo.InvariantCulture),
+                    ID = Convert.ToDouble(DOC.id),
+                    DataDocumento = Convert.ToDateTime(DOC.data),
+                    NumeroDocumento = DOC.numero,
+                    CodiceCliente = ListAnagrafe.FirstOrDefault(f => f.uid_fatture_cloud == DOC.id_cliente).CODICE,
+                    ImportoFattura = Convert.ToDouble(DOC.importo_totale, CultureInfo.InvariantCulture),
                     CodiceDocumento = "FT",
                     GeneraEsposizione = true
                 };
