@@ -61,9 +61,7 @@ namespace PelmeRen
             }
             else
             {
-                int num;
-                bool isNum = Int32.TryParse(ZI_XML_Document.TESTATA.CodiceAgente, out num);
-                if (isNum)
+                if (Int32.TryParse(ZI_XML_Document.TESTATA.CodiceAgente, out _))
                 {
                     // Receipts with a numeric agent code use a block of 100000 numbers per agent:
                     // agent 3, number 42 gives 300042. A negative code makes the conversion throw.
