@@ -28,12 +28,12 @@ namespace PelmeRen.Example
 
             List<ALIQUOTE> aliquote = await ALIQUOTE.AliquoteFromFattureInClound(client);
             List<ANAGRAFE> anagrafe = await ANAGRAFE.AnagrafeFromFattureInClound(client, dispositivo);
-            Stampa("P1 ANAGRAFE", anagrafe);
-            Stampa("P2 MAGART", await MAGART.MagartFromFattureInClound(client, dispositivo, aliquote));
-            Stampa("P3 ALIQUOTE", aliquote);
-            Stampa("P4 PAGAMENT", await PAGAMENT.PagamentFromFattureInClound(client));
-            Stampa("P6 TIPI_PAGAMENTO", await TIPI_PAGAMENTO.Tipi_pagamentoFromFattureInClound(client));
-            Stampa("P6 CAUCLIGRU", await CAUCLIGRU.CaucligruFromFattureInClound(client));
+            Stampa("ANAGRAFE", anagrafe);
+            Stampa("MAGART", await MAGART.MagartFromFattureInClound(client, dispositivo, aliquote));
+            Stampa("ALIQUOTE", aliquote);
+            Stampa("PAGAMENT", await PAGAMENT.PagamentFromFattureInClound(client));
+            Stampa("TIPI_PAGAMENTO", await TIPI_PAGAMENTO.Tipi_pagamentoFromFattureInClound(client));
+            Stampa("CAUCLIGRU", await CAUCLIGRU.CaucligruFromFattureInClound(client));
 
             DOCUMENTOEXPORT documento;
             using (FileStream xml = File.OpenRead(args.Length > 2 ? args[2] : Path.Combine(AppContext.BaseDirectory, "documento.xml")))
@@ -41,18 +41,18 @@ namespace PelmeRen.Example
                 documento = (DOCUMENTOEXPORT)new DataContractSerializer(typeof(DOCUMENTOEXPORT)).ReadObject(xml);
             }
             // The sample is dated today and written for the device's first customer, as the device
-            // does, so P5 finds it this year among the device's customers.
+            // does, so the due date import finds it this year among the device's customers.
             if (args.Length < 3)
             {
                 documento.TESTATA.DataDocumento = DateTime.Today;
                 documento.INTESTAZIONE.uid_fatture_cloud = anagrafe[0].uid_fatture_cloud;
                 documento.INTESTAZIONE.Descrizione = anagrafe[0].Descrizione;
             }
-            Console.WriteLine("L1 DOCIVA taxable sum: " + documento.IMPONIBILI.Sum(i => i.Imponibile));
+            Console.WriteLine("DOCIVA taxable sum: " + documento.IMPONIBILI.Sum(i => i.Imponibile));
             OutputDocNuovo risposta = await DOCUMENTOEXPORT.DocumentoToFattureInClound(client, documento);
-            Stampa("P7 answer", new[] { risposta });
-            Stampa("P7 stored document", JObject.Parse(File.ReadAllText(conto))["documenti"].Where(d => (string)d["id"] == risposta.new_id));
-            Stampa("P5 SCADENZE (after the export)", await SCADENZE.ScadenzeFromFattureInClound(client, anagrafe));
+            Stampa("Export answer", new[] { risposta });
+            Stampa("Stored document", JObject.Parse(File.ReadAllText(conto))["documenti"].Where(d => (string)d["id"] == risposta.new_id));
+            Stampa("SCADENZE (after the export)", await SCADENZE.ScadenzeFromFattureInClound(client, anagrafe));
         }
 
         private static void Stampa(string titolo, IEnumerable<object> righe)
