@@ -147,8 +147,7 @@ namespace TalleVio.Droid.Interfacce
             // With no focused view the token is null and the call does nothing.
             if (inputMethodManager != null && oActivity != null)
             {
-                var oActivit = (Activity)oActivity;
-                var token = oActivit.CurrentFocus?.WindowToken;
+                var token = oActivity.CurrentFocus?.WindowToken;
                 inputMethodManager.HideSoftInputFromWindow(token, 0);
             }
         }
