@@ -148,7 +148,7 @@ namespace TalleVio.Droid.Interfacce
             if (inputMethodManager != null && oActivity != null)
             {
                 var token = oActivity.CurrentFocus?.WindowToken;
-                inputMethodManager.HideSoftInputFromWindow(token, 0);
+                inputMethodManager.HideSoftInputFromWindow(token, HideSoftInputFlags.None);
             }
         }
 
