@@ -47,16 +47,16 @@ namespace TalleVio.Droid.Interfacce
                 {
                     // The authority must match the provider declared in the manifest, or
                     // GetUriForFile throws and the silent catch swallows it.
-                    Android.Net.Uri apkUri = AndroidX.Core.Content.FileProvider.GetUriForFile(Android.App.Application.Context.ApplicationContext, "com.lc.zippyinfinity.fileprovider", oView);
+                    Android.Net.Uri fileUri = AndroidX.Core.Content.FileProvider.GetUriForFile(Android.App.Application.Context.ApplicationContext, "com.lc.zippyinfinity.fileprovider", oView);
                     
-                    intent.SetDataAndType(apkUri, mimType);
+                    intent.SetDataAndType(fileUri, mimType);
                     intent.SetFlags(Android.Content.ActivityFlags.NewTask | Android.Content.ActivityFlags.ClearTop);
                     intent.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
                 }
                 else
                 {
-                    Android.Net.Uri apkUri = Android.Net.Uri.FromFile(oView);
-                    intent.SetDataAndType(apkUri, mimType);
+                    Android.Net.Uri fileUri = Android.Net.Uri.FromFile(oView);
+                    intent.SetDataAndType(fileUri, mimType);
                     intent.AddFlags(Android.Content.ActivityFlags.NewTask);
                 }
 
@@ -111,15 +111,15 @@ namespace TalleVio.Droid.Interfacce
 
                 if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.N)
                 {
-                    Android.Net.Uri apkUri = AndroidX.Core.Content.FileProvider.GetUriForFile(Android.App.Application.Context.ApplicationContext, "com.lc.zippyinfinity.fileprovider", oView);
-                    intent.SetDataAndType(apkUri, mimType);
+                    Android.Net.Uri fileUri = AndroidX.Core.Content.FileProvider.GetUriForFile(Android.App.Application.Context.ApplicationContext, "com.lc.zippyinfinity.fileprovider", oView);
+                    intent.SetDataAndType(fileUri, mimType);
                     intent.SetFlags(Android.Content.ActivityFlags.NewTask | Android.Content.ActivityFlags.ClearTop);
                     intent.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
                 }
                 else
                 {
-                    Android.Net.Uri apkUri = Android.Net.Uri.FromFile(oView);
-                    intent.SetDataAndType(apkUri, mimType);
+                    Android.Net.Uri fileUri = Android.Net.Uri.FromFile(oView);
+                    intent.SetDataAndType(fileUri, mimType);
                     intent.AddFlags(Android.Content.ActivityFlags.NewTask);
                 }
 
@@ -230,7 +230,7 @@ namespace TalleVio.Droid.Interfacce
             if (FileAllegato.Trim().Length > 0)
             {
                 Java.IO.File oView = new Java.IO.File(FileAllegato);
-                Android.Net.Uri apkUri = AndroidX.Core.Content.FileProvider.GetUriForFile(Android.App.Application.Context.ApplicationContext, "com.lc.zippyinfinity.fileprovider", oView);
+                Android.Net.Uri fileUri = AndroidX.Core.Content.FileProvider.GetUriForFile(Android.App.Application.Context.ApplicationContext, "com.lc.zippyinfinity.fileprovider", oView);
 
                 if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.N)
                 {
@@ -238,7 +238,7 @@ namespace TalleVio.Droid.Interfacce
                     email.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
                 }
 
-                email.PutExtra(Android.Content.Intent.ExtraStream, apkUri);
+                email.PutExtra(Android.Content.Intent.ExtraStream, fileUri);
             }
 
             email.AddFlags(ActivityFlags.NewTask);
