@@ -16,7 +16,7 @@ namespace NORVOTOR.Droid
         /// Builds a fresh proxy per call pointed at the given URL; nothing is cached, so each
         /// method may target a different server.
         /// </summary>
-        public static TalleVio.Droid.ZIService.zservice ServizioZIStampeClient(String UrlServizio)
+        public static TalleVio.Droid.ZIService.zservice ServizioZIClient(String UrlServizio)
         {
             TalleVio.Droid.ZIService.zservice ws = new TalleVio.Droid.ZIService.zservice();
             ws.Url = UrlServizio;
@@ -29,7 +29,7 @@ namespace NORVOTOR.Droid
         {
             try
             {
-                TalleVio.Droid.ZIService.zservice ws = ServizioZIStampeClient(UrlServizio);
+                TalleVio.Droid.ZIService.zservice ws = ServizioZIClient(UrlServizio);
 
                 TalleVio.Droid.ZIService.UtenteRequest UtenteReq = new TalleVio.Droid.ZIService.UtenteRequest();
                 UtenteReq.CodiceDitta = CodiceDitta;

@@ -14,7 +14,7 @@ namespace NORVOTOR.Droid
         /// <summary>
         /// Creates a new proxy on every call, bound to the URL passed in.
         /// </summary>
-        public static TalleVio.Droid.ZIService.zservice ServizioZIStampeClient(String UrlServizio)
+        public static TalleVio.Droid.ZIService.zservice ServizioZIClient(String UrlServizio)
         {
             TalleVio.Droid.ZIService.zservice ws = new TalleVio.Droid.ZIService.zservice();
             ws.Url = UrlServizio;
@@ -28,7 +28,7 @@ namespace NORVOTOR.Droid
         {
             try
             {
-                TalleVio.Droid.ZIService.zservice ws = ServizioZIStampeClient(UrlServizio);
+                TalleVio.Droid.ZIService.zservice ws = ServizioZIClient(UrlServizio);
                 // Query definitions are requested per company only, with no user data.
                 TalleVio.Droid.ZIService.DittaRequest DittaReq = new TalleVio.Droid.ZIService.DittaRequest();
                 DittaReq.CodiceDitta = CodiceDitta;
@@ -56,7 +56,7 @@ namespace NORVOTOR.Droid
         {
             try
             {
-                TalleVio.Droid.ZIService.zservice ws = ServizioZIStampeClient(UrlServizio);
+                TalleVio.Droid.ZIService.zservice ws = ServizioZIClient(UrlServizio);
 
                 // Sheet configuration is requested per user, so company, user and mail all go in
                 // the request.
