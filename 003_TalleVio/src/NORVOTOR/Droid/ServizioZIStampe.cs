@@ -160,13 +160,13 @@ namespace NORVOTOR.Droid
                 TalleVio.Droid.ZIService.zservice ws = ServizioZIStampeClient(UrlServizio);
                 TalleVio.Droid.ZIService.DownloadRequest DownloadRQ = new TalleVio.Droid.ZIService.DownloadRequest();
                 DownloadRQ.FileName = FileName;
-                TalleVio.Droid.ZIService.DataOutput_String File = new TalleVio.Droid.ZIService.DataOutput_String();
-                File = ws.GetStampeVersionFile(DownloadRQ);
-                if (File.errore.Trim().Length > 0)
+                TalleVio.Droid.ZIService.DataOutput_String output = new TalleVio.Droid.ZIService.DataOutput_String();
+                output = ws.GetStampeVersionFile(DownloadRQ);
+                if (output.errore.Trim().Length > 0)
                 {
-                    throw new Exception(File.errore);
+                    throw new Exception(output.errore);
                 }
-                return File.returnValue; ;
+                return output.returnValue; ;
             }
             catch (Exception ex)
             {
@@ -184,13 +184,13 @@ namespace NORVOTOR.Droid
 
                 TalleVio.Droid.ZIService.DittaRequest DittaReq = new TalleVio.Droid.ZIService.DittaRequest();
                 DittaReq.CodiceDitta = CodiceDitta;
-                TalleVio.Droid.ZIService.DataOutput_String File = ws.GetListModuliReportPersonalizzati(DittaReq);
+                TalleVio.Droid.ZIService.DataOutput_String output = ws.GetListModuliReportPersonalizzati(DittaReq);
 
-                if (File.errore.Trim().Length > 0)
+                if (output.errore.Trim().Length > 0)
                 {
-                    throw new Exception(File.errore);
+                    throw new Exception(output.errore);
                 }
-                return File.returnValue;
+                return output.returnValue;
             }
             catch (Exception ex)
             {
