@@ -93,7 +93,7 @@ namespace NORVOTOR.Droid
                 {
                     throw new Exception(output.errore);
                 }
-                return output.returnValue; ;
+                return output.returnValue;
             }
             catch (Exception ex)
             {
@@ -166,7 +166,7 @@ namespace NORVOTOR.Droid
                 {
                     throw new Exception(output.errore);
                 }
-                return output.returnValue; ;
+                return output.returnValue;
             }
             catch (Exception ex)
             {
