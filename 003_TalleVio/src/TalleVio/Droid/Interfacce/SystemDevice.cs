@@ -197,7 +197,7 @@ namespace TalleVio.Droid.Interfacce
         public bool ConnectBluetooth(string address)
         {
             bool ok = false;
-            // Ottiene il profilo bluetooham
+            // Ottiene il profilo bluetooth
             BluetoothAdapter oAdapter = BluetoothAdapter.DefaultAdapter;
             BluetoothDevice obDevice = oAdapter.GetRemoteDevice(address);
             if (obDevice == null)
