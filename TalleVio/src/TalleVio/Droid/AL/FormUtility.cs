@@ -22,10 +22,10 @@ namespace TalleVio.Droid.AL
 
                 if (sVal.Count(ch => ch == ',') > 1)
                 {
-                    string sDecimal = sVal.Substring(0, sVal.LastIndexOf(","));
-                    sDecimal = sDecimal.Replace(",", "");
+                    string sInteri = sVal.Substring(0, sVal.LastIndexOf(","));
+                    sInteri = sInteri.Replace(",", "");
                     string sSoloDecimali = sVal.Substring(sVal.LastIndexOf(","));
-                    sVal = sDecimal + sSoloDecimali;
+                    sVal = sInteri + sSoloDecimali;
                     nStartSelection = nStartSelection - 1;
                 }
 
@@ -59,10 +59,10 @@ namespace TalleVio.Droid.AL
                 sVal = sVal.Replace(".", ",");
                 if (sVal.Count(ch => ch == ',') > 1)
                 {
-                    string sDecimal = sVal.Substring(0, sVal.LastIndexOf(","));
-                    sDecimal = sDecimal.Replace(",", "");
+                    string sInteri = sVal.Substring(0, sVal.LastIndexOf(","));
+                    sInteri = sInteri.Replace(",", "");
                     string sSoloDecimali = sVal.Substring(sVal.LastIndexOf(","));
-                    sVal = sDecimal + sSoloDecimali;
+                    sVal = sInteri + sSoloDecimali;
                 }
 
                 decimal nVal = System.Convert.ToDecimal(sVal);
